@@ -1,0 +1,31 @@
+using System.Diagnostics.CodeAnalysis;
+using Google.Maps.Feature;
+using Google.Maps.Feature.Style;
+using UnityEngine;
+
+namespace Google.Maps.Event
+{
+    /// <summary>
+    /// Provides event args for <see cref="Region" /> "did create" events.
+    /// </summary>
+    [SuppressMessage(
+        "Design", 
+        "CA1034:NestedTypesShouldNotBeVisible", 
+        Justification = "We want to allow users to access event argument properties as expected.")]
+    public sealed class DidCreateRegionArgs : DidCreateEventArgs<Region, RegionStyle>
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DidCreateRegionArgs" /> class.
+        /// </summary>
+        /// <param name="mapFeature">The created <see cref="Region" />.</param>
+        /// <param name="style">The created <see cref="RegionStyle" />.</param>
+        /// <param name="gameObject">The created <see cref="GameObject" />.</param>
+        [SuppressMessage("Microsoft.Design", "CA1062:Validate public method parameters",
+            Justification = "We allow mapFeature, style, and gameObject to be null.")]
+        public DidCreateRegionArgs(Region mapFeature, RegionStyle style,
+            GameObject gameObject)
+            : base(mapFeature, style, gameObject)
+        {
+        }
+    }
+}
