@@ -127,7 +127,7 @@ internal sealed class PresentedImpressions {
           }
         }
       }
-    } catch (Exception ex) {
+    } catch (System.Exception ex) {
       Debug.LogWarning("Failed to read impressions state: " + ex);
     } finally {
       // Set even when reading fails, so callers waiting on IsLoaded do not wait forever on a bad
@@ -193,7 +193,7 @@ internal sealed class PresentedImpressions {
         using (Stream stream = File.Open(StateSaveFilePath, FileMode.Create)) {
           impressionsState.WriteTo(stream);
         }
-      } catch (Exception ex) {
+      } catch (System.Exception ex) {
         Debug.LogWarning("Failed to save impressions state: " + ex);
 
         // A failed write restores the dirty flag so the next Save tries again.

@@ -41,7 +41,7 @@ internal class DiskLogSaver {
         }
       }
     }
-    catch (Exception) { }
+    catch (System.Exception) { }
 
     lastWriteTimeUtc = DateTime.MinValue;
     return null;
@@ -71,7 +71,7 @@ internal class DiskLogSaver {
             metrics.WriteTo(outputStream);
           }
         }
-        catch (Exception) { }
+        catch (System.Exception) { }
     });
   }
 }

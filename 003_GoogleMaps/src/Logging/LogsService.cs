@@ -399,7 +399,7 @@ namespace Google.Maps.Logging
 		{
 			Google.Maps.VectorTile.V1.ClientInfo clientInfo = ClientInfoUtils.GetClientInfo();
 
-			MuskClearcut.Types.Platform platform = clientInfo.Platform;
+			MuskClearcut.Types.Platform platform = (MuskClearcut.Types.Platform)clientInfo.Platform;
 			MuskClearcut muskLogEvent = new MuskClearcut
 			{
 				PseudonymousId = clientInfo.UserId,
@@ -426,7 +426,7 @@ namespace Google.Maps.Logging
 				},
 				RequestTimeMs = GetUnixEpochTimeMs(Clock.Now()),
 				RequestUptimeMs = GetSystemUptimeMs(),
-				LogSourceVal = LogRequest.Types.LogSource.Muskclearcut
+				LogSourceVal = LogRequest.Types.LogSource.Musk
 			};
 			logRequest.LogEvent.Add(logEvent);
 			// No events are dropped here: each request carries exactly one event.
@@ -446,7 +446,7 @@ namespace Google.Maps.Logging
 				IsUserInitiated = isUserInitiated,
 				SourceExtension = loggedMetrics.ToByteString(),
 				TimezoneOffsetSecondsVal = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks / 10000000,
-				InternalEvent = LogEvent.Types.InternalEvent.Unused // For clarity, explicitly specify field conventionally defined as enum default.
+				InternalEvent = LogEvent.Types.InternalEvent.None // For clarity, explicitly specify field conventionally defined as enum default.
 			};
 		}
 

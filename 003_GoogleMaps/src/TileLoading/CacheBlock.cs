@@ -1,5 +1,6 @@
 using Google.Maps.Coord;
 using Google.Maps.Feature;
+using Google.Maps.Util;
 using System;
 using System.IO;
 using System.Runtime.Serialization;

@@ -98,7 +98,7 @@ namespace Google.Maps.TileLoading {
               return;
             }
           }
-        } catch (Exception) {
+        } catch (System.Exception) {
           // The file might be corrupt, so don't return an exception.
         }
         SetAllResults(filePath, null);
@@ -134,7 +134,7 @@ namespace Google.Maps.TileLoading {
           using (var file = File.OpenWrite(filePath)) {
             file.Write(bytes, 0, bytes.Length);
           }
-        } catch (Exception) {
+        } catch (System.Exception) {
         }
       });
     }

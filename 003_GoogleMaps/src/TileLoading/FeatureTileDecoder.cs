@@ -45,7 +45,7 @@ namespace Google.Maps.TileLoading
                 FeatureTile featureTile = ParseFeatureTile(bytes);
                 transaction.VersionId = featureTile.VersionId;
 
-                if (featureTile.Status != FeatureTile.Types.Status.NoResults)
+                if (featureTile.Status != FeatureTile.Types.Status.OkDataUnchanged)
                 {
                     transaction.Content = FeatureTileToMapTile(tileParams.Coord, featureTile);
                     // The raw bytes are kept so the tile can be rebuilt later without downloading

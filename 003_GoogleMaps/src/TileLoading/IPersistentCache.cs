@@ -1,4 +1,5 @@
 using Google.Maps.Feature;
+using Google.Maps.Util;
 
 namespace Google.Maps.TileLoading {
   /// <summary>

@@ -121,7 +121,7 @@ namespace Google.Maps.Unity
     /// </param>
     public IEnumerator SpreadCreateGameObjectsForTile(
         MapTile mapTile, Google.Maps.Terrain.TerrainTile terrainTile,
-        GameObjectOptions options, CoroutineResult<Exception> result) {
+        GameObjectOptions options, CoroutineResult<System.Exception> result) {
 
       // Note that we're using a ValueWrapper here, not the raw value. This allows us to capture
       // exception handlers which get set up in our subroutines, even if they haven't run yet.
@@ -163,7 +163,7 @@ namespace Google.Maps.Unity
               break;
             }
 
-          } catch (Exception e) {
+          } catch (System.Exception e) {
             // The exception goes into the result and is not thrown again; the finalizer still runs
             // through finally.
             result.Return(e);

@@ -10,8 +10,8 @@ namespace Google.Maps.Unity {
     /// Metadata is keyed first by its exact runtime type, then by target; each target keeps a set,
     /// so adding the same object twice has no effect.
     /// </summary>
-    readonly Dictionary<Type, Dictionary<T, HashSet<object>>> NestedMetadataMap =
-        new Dictionary<Type, Dictionary<T, HashSet<System.Object>>>();
+    readonly Dictionary<System.Type, Dictionary<T, HashSet<object>>> NestedMetadataMap =
+        new Dictionary<System.Type, Dictionary<T, HashSet<System.Object>>>();
 
     Util.SubTypeUpperClosure SubTypeUpperClosure = new Util.SubTypeUpperClosure();
 
@@ -50,7 +50,7 @@ namespace Google.Maps.Unity {
       }
     }
 
-    IEnumerable<Dictionary<T, HashSet<object>>> GetTargetToMetadataMaps(Type type) {
+    IEnumerable<Dictionary<T, HashSet<object>>> GetTargetToMetadataMaps(System.Type type) {
       var subTypes = SubTypeUpperClosure.GetSubTypesInUpperClosure(type);
       foreach (var subType in subTypes) {
         if (NestedMetadataMap.TryGetValue(subType, out var targetToMetadata)) {

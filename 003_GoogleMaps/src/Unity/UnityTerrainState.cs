@@ -7,7 +7,7 @@ namespace Google.Maps.Unity {
     /// </summary>
     /// <param name="terrain">The terrain object.</param>
     /// <param name="altitudes">The terrain altitudes as Unity formats it.</param>
-    public UnityTerrainState(Terrain terrain, float[,] altitudes) {
+    public UnityTerrainState(UnityEngine.Terrain terrain, float[,] altitudes) {
       this.Terrain = terrain;
       // Unity height arrays are indexed [y, x], so dimension 1 is the width.
       var heightsX = altitudes.GetLength(1);
@@ -31,7 +31,7 @@ namespace Google.Maps.Unity {
       }
     }
 
-    public readonly Terrain Terrain;
+    public readonly UnityEngine.Terrain Terrain;
     public readonly float[] LeftEdgeAltitudes;
     public readonly float[] TopEdgeAltitudes;
     public readonly float[] RightEdgeAltitudes;

@@ -5,7 +5,7 @@ namespace Google.Maps.Util
     /// <summary>
     /// Thrown when functionality that must be loaded dynamically is not available.
     /// </summary>
-    internal class DynamicLoadException : Exception
+    internal class DynamicLoadException : System.Exception
     {
         /// <summary>
         /// Thrown by UnityEditorProxyStub when an editor-only call reaches it.

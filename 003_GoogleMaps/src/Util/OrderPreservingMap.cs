@@ -12,7 +12,7 @@ namespace Google.Maps.Util
     {
     }
 
-    internal class CodomainExhaustedException : Exception
+    internal class CodomainExhaustedException : System.Exception
     {
     }
 

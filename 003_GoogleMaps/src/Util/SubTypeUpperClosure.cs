@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace Google.Maps.Util
 {
+    using Type = System.Type;
     /// <summary>
     /// Records the types added and all their supertypes as a graph of subtype links, to answer
     /// which known types can be assigned to a given type.

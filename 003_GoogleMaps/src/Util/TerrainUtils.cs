@@ -474,7 +474,7 @@ namespace Google.Maps.Util
         /// Returns the range of world-space heights of the terrain grid cells that cover the given
         /// <see cref="Bounds" /> in the xz-plane.
         /// </summary>
-        public static void GetMinGridCoveringHeightRangeForBounds(Bounds bounds, Terrain unityTerrain, out float minHeight,
+        public static void GetMinGridCoveringHeightRangeForBounds(Bounds bounds, UnityEngine.Terrain unityTerrain, out float minHeight,
             out float maxHeight)
         {
             // Heights are normalized to 0..1, and the xz grid spacing is size / (resolution - 1).

@@ -22,7 +22,7 @@ namespace Google.Maps.Util
                 return new UnityEditorProxyStub();
             }
 
-            Type proxySingleton = googleEditorAssembly.GetType("Google.Maps.UnityEditorProxyFactory");
+            System.Type proxySingleton = googleEditorAssembly.GetType("Google.Maps.UnityEditorProxyFactory");
             if (proxySingleton == null)
             {
                 return new UnityEditorProxyStub();

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Google.Maps.Coord;
 using Google.Maps.Util;
-using Google.Maps.Util.GeometryUtils;
+using static Google.Maps.Util.GeometryUtils;
 using UnityEngine;
 using Rect = Google.Maps.Coord.Rect;
 

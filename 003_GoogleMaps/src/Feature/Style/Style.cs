@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Google.Maps.Feature.Style {
   // An IStyle holds information on how the game should style the map feature
-  internal interface IStyle { }
+  public interface IStyle { }
 }
 
 namespace Google.Maps {

@@ -46,7 +46,7 @@ internal static class ExceptionHandler {
     try {
       action.Invoke();
     }
-    catch (Exception exception) {
+    catch (System.Exception exception) {
       OnUncaughtException(exception);
       // Reports and then rethrows with the original stack, so callers still see the exception
       // unchanged.
@@ -58,7 +58,7 @@ internal static class ExceptionHandler {
     try {
       return action.Invoke();
     }
-    catch (Exception exception) {
+    catch (System.Exception exception) {
       OnUncaughtException(exception);
       throw;
     }
@@ -77,7 +77,7 @@ internal static class ExceptionHandler {
         }
         result = enumerator.Current;
       }
-      catch (Exception exception) {
+      catch (System.Exception exception) {
         OnUncaughtException(exception);
         throw;
       }
@@ -86,7 +86,7 @@ internal static class ExceptionHandler {
     }
   }
 
-  private static void OnUncaughtException(Exception exception) {
+  private static void OnUncaughtException(System.Exception exception) {
     var stackTrace = new StackTrace(exception);
 
     if(IsLoggable(exception, stackTrace)) {
@@ -94,7 +94,7 @@ internal static class ExceptionHandler {
     }
   }
 
-  public static void LogException(Exception exception, StackTrace stackTrace) {
+  public static void LogException(System.Exception exception, StackTrace stackTrace) {
     var regionInfo = new ExceptionData.CodeRegionInfo(CodeRegion.Unknown, isTopLevel: true);
 
     for (int i = 0; i < stackTrace.FrameCount; ++i) {
@@ -149,7 +149,7 @@ internal static class ExceptionHandler {
   /// Walks frames from the throwing one outward: reaching an SDK method before any user method
   /// means the fault lies inside the SDK.
   /// </summary>
-  private static bool IsLoggable(Exception exception, StackTrace stackTrace) {
+  private static bool IsLoggable(System.Exception exception, StackTrace stackTrace) {
     if (exception is IUserException || IsUserAssembly(exception.GetType().Assembly)) {
       return false;
     }
