@@ -1,0 +1,37 @@
+// Stand-in for the Unity engine API: Color (float RGBA, 0..1).
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+  [Serializable]
+  public struct Color : IEquatable<Color>
+  {
+    public float r;
+    public float g;
+    public float b;
+    public float a;
+
+    public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+    public Color(float r, float g, float b) : this(r, g, b, 1f) { }
+
+    public static Color white => new Color(1f, 1f, 1f, 1f);
+    public static Color black => new Color(0f, 0f, 0f, 1f);
+    public static Color clear => new Color(0f, 0f, 0f, 0f);
+    public static Color red => new Color(1f, 0f, 0f, 1f);
+    public static Color green => new Color(0f, 1f, 0f, 1f);
+    public static Color grey => new Color(0.5f, 0.5f, 0.5f, 1f);
+
+    /// <summary>Approximate equality, like the vectors.</summary>
+    public static bool operator ==(Color x, Color y) =>
+        new Vector4(x.r, x.g, x.b, x.a) == new Vector4(y.r, y.g, y.b, y.a);
+    public static bool operator !=(Color x, Color y) => !(x == y);
+
+    public bool Equals(Color o) => r.Equals(o.r) && g.Equals(o.g) && b.Equals(o.b) && a.Equals(o.a);
+    public override bool Equals(object other) => other is Color c && Equals(c);
+    public override int GetHashCode() =>
+        r.GetHashCode() ^ (g.GetHashCode() << 2) ^ (b.GetHashCode() >> 2) ^ (a.GetHashCode() >> 1);
+    public override string ToString() =>
+        string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
+  }
+}
