@@ -57,3 +57,5 @@ for src, dst, keep in jobs:
         out += lines[a:e + 1] + ['']
     open(s + '/' + dst, 'w').write('\n'.join(out + ['}', '', '#endregion Designer generated code', '']))
 PY
+# 5. the saved impressions state (no descriptor of it in the repo; written from PresentedImpressions' calls)
+$PROTOC -I002_GoogleMaps/proto --csharp_out=$S/PlayableLocations impressions_state.proto

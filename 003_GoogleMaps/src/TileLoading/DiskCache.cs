@@ -163,8 +163,9 @@ namespace Google.Maps.TileLoading {
         bool overLimit = MaxBytes >= 0 && cacheSize > MaxBytes;
         if (overLimit || currentTime - fi.LastWriteTimeUtc > MaxAge) {
           try {
+            long length = fi.Length;
             fi.Delete();
-            cacheSize -= fi.Length;
+            cacheSize -= length;
           } catch (IOException) {
             // Ignore failure to delete cache file, will retry on next cleanup.
           }

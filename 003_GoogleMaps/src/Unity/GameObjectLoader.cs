@@ -11,8 +11,6 @@ using Google.Maps.Unity.GameObjectFactory;
 using Google.Maps.Unity.Intersections;
 using Google.Maps.Terrain;
 using Google.Maps.Terrain.Painting;
-using Google.Maps.Unity.Lines;
-using Google.Maps.Unity.Shaders;
 using Google.Maps.Util;
 using UnityEngine;
 
@@ -353,6 +351,28 @@ namespace Google.Maps.Unity
       // Only a vertical offset is applied: the lowest terrain height under the footprint, so the
       // structure sits on the ground.
       return new Vector3(0f, minHeight, 0f);
+    }
+
+    private void CalculateExtrudedStructureTerrainAdjustments(UnityEngine.Terrain unityTerrain,
+                                                              ExtrudedStructure extrudedStructure,
+                                                              out Vector3 offset,
+                                                              out float minBaseHeight) {
+      // As for modeled structures, the tile-space bounds are changed to world space before
+      // sampling the terrain.
+      float minHeight;
+      float maxHeight;
+      Bounds transformedBounds = TransformUtils.TransformBounds(
+          extrudedStructure.Shape.BoundingBox, RootMonoBehaviour.transform);
+
+      TerrainUtils.GetMinGridCoveringHeightRangeForBounds(transformedBounds,
+                                                          unityTerrain,
+                                                          out minHeight,
+                                                          out maxHeight);
+
+      // The building stands on the lowest ground under its footprint, and its base is made at
+      // least as tall as the slope, so the base never sinks below the highest ground.
+      offset = new Vector3(0f, minHeight, 0f);
+      minBaseHeight = maxHeight - minHeight;
     }
 
     /// <summary>

@@ -2,7 +2,6 @@ namespace Google.Maps.Unity {
   using System;
   using System.Collections;
   using System.Collections.Generic;
-  using Extensions;
   using Util;
 
   public abstract class HotLoadableMonoBehaviour : UnityEngine.MonoBehaviour, ICoroutineStarter {

@@ -195,7 +195,7 @@ namespace Google.Maps.Unity {
     /// </summary>
     /// <param name="uv">Uv.</param>
     /// <param name="channel">Channel.</param>
-    public void AddUV(Vector4 uv, int channel) {
+    public void AddUV(Vector4 uv, int channel = 0) {
       // Create the UV list for this channel if it does not exist yet.
       // This allocates the memory for this UV channel.
       if (UVs[channel] == null) {
@@ -214,7 +214,7 @@ namespace Google.Maps.Unity {
     /// <param name="index2">The index of the second vertex.</param>
     /// <param name="index3">The index of the third vertex.</param>
     /// <param name="submesh">The submesh</param>
-    public void AddTriangle(int index1, int index2, int index3, int submesh) {
+    public void AddTriangle(int index1, int index2, int index3, int submesh = 0) {
       var list = Triangles[submesh];
 
       // Indices are not checked against the vertex count; an out-of-range index only surfaces when
@@ -240,7 +240,7 @@ namespace Google.Maps.Unity {
     /// <param name="vertex1">Vertex1.</param>
     /// <param name="vertex2">Vertex2.</param>
     /// <param name="vertex3">Vertex3.</param>
-    public void AddTriangle(Vector3 vertex1, Vector3 vertex2, Vector3 vertex3, int submesh) {
+    public void AddTriangle(Vector3 vertex1, Vector3 vertex2, Vector3 vertex3, int submesh = 0) {
       // Add triangle vertices
       AddVertex(vertex1);
       AddVertex(vertex2);
@@ -366,7 +366,7 @@ namespace Google.Maps.Unity {
       }
     }
 
-    public void AddUpFacingTriangleFromIndices(int i1, int i2, int i3, int submesh) {
+    public void AddUpFacingTriangleFromIndices(int i1, int i2, int i3, int submesh = 0) {
       var v1 = GetVertex(i1);
       var v2 = GetVertex(i2);
       var v3 = GetVertex(i3);

@@ -213,7 +213,7 @@ namespace Google.Maps.TileLoading.MixedZoom {
 
         if (!isDescendantOfIdeal) {
           IdealArea = childGridIdealArea / 4;
-          Weight = (childGridWeightedIdealArea / childGridIdealArea) * MinCoverage;
+          Weight = childGridIdealArea > 0 ? (childGridWeightedIdealArea / childGridIdealArea) * MinCoverage : 0;
         }
       }
 

@@ -4,7 +4,6 @@ using Google.Maps.Event;
 using Google.Maps.Feature.Style;
 using Google.Maps.Unity.Intersections;
 using Google.Maps.Unity.Metadata;
-using Google.Maps.Unity.Shaders;
 using Google.Maps.Util;
 using Google.Maps.Util.Geometry;
 using UnityEngine;

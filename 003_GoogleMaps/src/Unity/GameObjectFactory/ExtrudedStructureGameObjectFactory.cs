@@ -1,0 +1,75 @@
+using Google.Maps.Event;
+using Google.Maps.Feature;
+using Google.Maps.Feature.Style;
+using Google.Maps.Unity.Metadata;
+using Google.Maps.Util;
+
+using UnityEngine;
+
+namespace Google.Maps.Unity.GameObjectFactory {
+  internal sealed class ExtrudedStructureGameObjectFactory : IGameObjectFactory {
+    private readonly ExtrudedAreaMeshFactory ExtrudedAreaFactory;
+    private readonly ExtrudedStructureEvents Events;
+    private readonly StaticBatcher StaticBatcher;
+    private readonly MetadataManager MetadataManager;
+    private readonly GameObjectStyleApplicator GameObjectStyleApplicator = new GameObjectStyleApplicator();
+
+    public ExtrudedStructureGameObjectFactory(
+      ExtrudedStructureEvents events,
+      StaticBatcher staticBatcher,
+      RenderOrderManager renderOrderManager,
+      FinalizerRegister<GameObject> finalizerRegister,
+      MetadataOptions metadataOptions) {
+      Events = events;
+      StaticBatcher = staticBatcher;
+      ExtrudedAreaFactory = new ExtrudedAreaMeshFactory(renderOrderManager, finalizerRegister);
+      MetadataManager = new MetadataManager(finalizerRegister, metadataOptions);
+    }
+
+    /// <summary>
+    /// Creates the GameObject of the given structure, or returns null if a WillCreate listener
+    /// cancelled it. The offset and minimum base height place it on terrain.
+    /// </summary>
+    public GameObject CreateGameObject(
+      ExtrudedStructure structure,
+      ExtrudedStructureStyle style,
+      bool globalStaticBatchEnabled,
+      Vector3 offset,
+      float minBaseHeight,
+      GameObject root,
+      GameObject parent,
+      MapTile mapTile) {
+      var eventArgs = new WillCreateExtrudedStructureArgs(structure, style);
+      Events.WillCreate.Invoke(eventArgs);
+
+      if (eventArgs.Cancel) {
+        return null;
+      }
+
+      GameObject gameObject = PreviewUtils.CreatePreviewableGameObject();
+      gameObject.name = structure.GameObjectName();
+
+      // The style from the event args is used from here on, since listeners may have replaced it.
+      GameObjectStyleApplicator.SetLayer(gameObject, eventArgs.Style);
+      ExtrudedAreaFactory.BuildMeshForGameObject(
+        gameObject, structure.Shape, eventArgs.Style, structure, minBaseHeight);
+
+      // The mesh is relative to the shape origin; the terrain offset lifts it onto the ground.
+      var origin = structure.Shape.Origin;
+      gameObject.transform.localPosition = new Vector3(origin.x, 0, origin.y) + offset;
+      gameObject.transform.SetParent(root.transform, false);
+      gameObject.transform.SetParent(parent.transform, true);
+
+      MetadataManager.AddMetadata<ExtrudedStructureComponent, ExtrudedStructure>(gameObject, structure);
+
+      if (StaticBatcher.ShouldBatch(globalStaticBatchEnabled, eventArgs.StaticBatchingPolicy)) {
+        StaticBatcher.Add(gameObject);
+      }
+
+      Events.DidCreate.Invoke(
+        new DidCreateExtrudedStructureArgs(structure, eventArgs.Style, gameObject));
+
+      return gameObject;
+    }
+  }
+}
