@@ -17,7 +17,7 @@ namespace Google.Maps {
     /// The centre of the previewed area; it becomes the floating origin of the preview.
     /// </summary>
     [Tooltip("The centre of the previewed area.")]
-    public LatLng Location = new LatLng(40.6892199, -74.044601);
+    public LatLng Location = new LatLng(47.0, 8.0);
 
     /// <summary>
     /// The radius, in metres, of the previewed area.

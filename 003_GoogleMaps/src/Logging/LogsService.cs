@@ -268,7 +268,7 @@ namespace Google.Maps.Logging
 			LoggedMetrics.FeatureUsage.DidCreateCounter.GeometricRegionCount = events.RegionEvents.DidCreate.GetTotalListenerCount();
 			LoggedMetrics.FeatureUsage.DidCreateCounter.AreaWaterCount = events.AreaWaterEvents.DidCreate.GetTotalListenerCount();
 			LoggedMetrics.FeatureUsage.DidCreateCounter.LineWaterCount = events.LineWaterEvents.DidCreate.GetTotalListenerCount();
-			LoggedMetrics.FeatureUsage.DidCreateCounter.IntersectionCount = events.LineWaterEvents.DidCreate.GetTotalListenerCount();
+			LoggedMetrics.FeatureUsage.DidCreateCounter.IntersectionCount = events.IntersectionEvents.DidCreate.GetTotalListenerCount();
 
 			DiskLogSaver.SaveRateLimited(LoggedMetrics);
 		}
