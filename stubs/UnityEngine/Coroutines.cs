@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine API: Coroutine and the things a coroutine can yield
-// (YieldInstruction, CustomYieldInstruction, WaitForSeconds, WaitForSecondsRealtime, WaitForEndOfFrame,
+// (YieldInstruction, CustomYieldInstruction, WaitForSeconds, WaitForSecondsRealtime,
 // AsyncOperation). StandInHost.Step resumes them.
 using System;
 using System.Collections;
@@ -149,17 +149,12 @@ namespace UnityEngine
     public override bool keepWaiting => Time.realtimeSinceStartup < End;
   }
 
-  public sealed class WaitForEndOfFrame : YieldInstruction
-  {
-  }
-
   /// <summary>An operation that finishes in the background; a coroutine yielding it waits for isDone.</summary>
   public class AsyncOperation : YieldInstruction
   {
     private volatile bool Finished;
 
     public bool isDone => Finished;
-    public float progress => Finished ? 1f : 0f;
 
     internal void Finish()
     {

@@ -156,6 +156,7 @@ namespace UnityEngine
 
     public bool enabled { get; set; } = true;
     public int sortingOrder { get; set; }
+    public bool isPartOfStaticBatch { get; internal set; }
     public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
 
     public Material sharedMaterial

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine API: Material, Shader, Texture, Texture2D, RenderTexture, Camera,
-// Graphics, StaticBatchingUtility. Nothing is drawn; what is set on them is kept.
+// Stand-in for the Unity engine API: Material, Shader, Texture, RenderTexture, Camera,
+// StaticBatchingUtility. Nothing is drawn; what is set on them is kept.
 using System;
 using System.Collections.Generic;
 
@@ -135,9 +135,16 @@ namespace UnityEngine
 
   public static class StaticBatchingUtility
   {
-    /// <summary>Batching changes nothing to look at here; the objects stay as they are.</summary>
+    /// <summary>Nothing is drawn, so batching only marks the objects' renderers as batched.</summary>
     public static void Combine(GameObject[] gos, GameObject staticBatchRoot)
     {
+      foreach (GameObject go in gos)
+      {
+        foreach (Renderer renderer in go.GetComponentsInChildren<Renderer>())
+        {
+          renderer.isPartOfStaticBatch = true;
+        }
+      }
     }
   }
 }

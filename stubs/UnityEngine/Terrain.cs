@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine API: Terrain, TerrainData, TerrainLayer, TerrainCollider.
+// Stand-in for the Unity engine API: Terrain, TerrainData, TerrainLayer.
 // TerrainData keeps its heightmap (normalised 0..1 heights, rows along z) and sizes for real.
 using System;
 

@@ -328,12 +328,15 @@ namespace Google.Maps.Tests {
     }
 
     [Fact]
-    public void RenderersGetSortingOrdersInTheirRanges() {
+    public void RenderersGetSortingOrdersInTheirRangesAndAreBatchedAsThePolicySays() {
       MapsService service = Start(s => {
         s.MinBasemapSortingOrder = 10;
         s.MaxBasemapSortingOrder = 60;
         s.NonBasemapSortingOrder = 100;
+        s.StaticBatching = true;
       });
+      service.Events.SegmentEvents.WillCreate.AddListener(
+          args => args.StaticBatchingPolicy = StaticBatchingPolicyType.DoNotBatch);
 
       Load(service);
 
@@ -342,6 +345,8 @@ namespace Google.Maps.Tests {
       Assert.InRange(region, 10, 59);
       Assert.InRange(road, region + 1, 59);
       Assert.Equal(100, ObjectOf(service, "building").GetComponent<MeshRenderer>().sortingOrder);
+      Assert.True(ObjectOf(service, "building").GetComponent<MeshRenderer>().isPartOfStaticBatch);
+      Assert.False(ObjectOf(service, "road-n").GetComponent<MeshRenderer>().isPartOfStaticBatch);
     }
 
     [Fact]
