@@ -7,6 +7,7 @@ using System.Linq;
 using Google.Maps.Coord;
 using Google.Maps.Event;
 using Google.Maps.Feature;
+using Google.Maps.Feature.Style;
 using Google.Maps.Feature.Style.Settings;
 using Google.Maps.Feature.Style.Attachment;
 using Google.Maps.Loading;
@@ -73,6 +74,7 @@ namespace Google.Maps.Tests {
       GameObject building = ObjectOf(service, "building");
       Assert.Same(service.transform, building.transform.parent);
       Assert.EndsWith("(building)", building.name);
+      Assert.Equal("building", building.GetComponent<ExtrudedStructureComponent>().MapFeature.MapFeatureMetadata.PlaceId);
       Assert.NotNull(building.GetComponent<MeshFilter>().sharedMesh);
       Assert.NotEmpty(building.GetComponent<MeshRenderer>().sharedMaterials);
       string url = Server.Urls.Single();
@@ -85,17 +87,32 @@ namespace Google.Maps.Tests {
     }
 
     [Fact]
-    public void WillCreateListenerCancelsAndDidCreateHandsOverTheObject() {
-      MapsService service = Start();
-      service.Events.ExtrudedStructureEvents.WillCreate.AddListener(args => args.Cancel = true);
-      var roads = new List<GameObject>();
-      service.Events.SegmentEvents.DidCreate.AddListener(args => roads.Add(args.GameObject));
+    public void WillCreateListenersCancelOrRestyleAndDidCreateHandsOverEveryKindOfObject() {
+      MapsService service = Start(s => {
+        s.EnableRoadLattice = true;
+        s.EnableIntersections = true;
+      });
+      Events events = service.Events;
+      var made = new List<GameObject>();
+      events.ExtrudedStructureEvents.WillCreate.AddListener(args => args.Cancel = true);
+      events.ExtrudedStructureEvents.DidCreate.AddListener(args => made.Add(args.GameObject));
+      var material = new Material(Shader.Find("Standard"));
+      events.RegionEvents.WillCreate.AddListener(
+          args => args.Style = new RegionStyle.Builder(args.Style) { FillMaterial = material }.Build());
+      events.RegionEvents.DidCreate.AddListener(args => made.Add(args.GameObject));
+      events.ModeledStructureEvents.DidCreate.AddListener(args => made.Add(args.GameObject));
+      events.AreaWaterEvents.DidCreate.AddListener(args => made.Add(args.GameObject));
+      events.LineWaterEvents.DidCreate.AddListener(args => made.Add(args.GameObject));
+      events.SegmentEvents.DidCreate.AddListener(args => made.Add(args.GameObject));
+      events.IntersectionEvents.DidCreate.AddListener(args => made.Add(args.GameObject));
 
       Load(service);
 
       Assert.False(service.GameObjectManager.IsFeatureLoadedFromTile("building", Coord));
-      Assert.Equal(3, roads.Count);
-      Assert.Contains(ObjectOf(service, "road-n"), roads);
+      Assert.Equal(8, made.Count);
+      Assert.Equal(service.GameObjectManager.GameObjectsForTile(Coord).Select(kv => kv.Value).OrderBy(go => go.name),
+          made.OrderBy(go => go.name));
+      Assert.Same(material, ObjectOf(service, "region").GetComponent<MeshRenderer>().sharedMaterial);
     }
 
     [Fact]
@@ -124,6 +141,38 @@ namespace Google.Maps.Tests {
       Assert.Equal(403, errors[1].HttpResponseCode);
       Assert.Equal("HTTP/1.1 403 Forbidden: API key not valid.", errors[1].Message);
       Assert.Empty(service.GameObjectManager.GameObjectsForTile(Coord) ?? new KeyValuePair<string, GameObject>[0]);
+    }
+
+    [Fact]
+    public void MapLoaderWithMixedZoomLoadsCoarserTilesFurtherOutAndActivatesOnlyTheCovering() {
+      MapsService service = Start();
+      var camera = new GameObject("Camera");
+      camera.SetActive(false);
+      MixedZoom mixedZoom = camera.AddComponent<MixedZoom>();
+      mixedZoom.ForegroundDistance = 50;
+      mixedZoom.FalloffDistance = 100;
+      MapLoader mapLoader = camera.GetComponent<MapLoader>();
+      mapLoader.MapsService = service;
+      mapLoader.RegionShape = MapLoader.RegionShapeEnum.Viewport;
+      mapLoader.Horizon = 400;
+      mapLoader.Init(new GameObjectOptions());
+      camera.SetActive(true);
+      StandInHost.Step();
+      bool loaded = false;
+      service.Events.MapEvents.Loaded.AddListener(args => loaded = true);
+
+      mapLoader.Load();
+
+      Assert.True(StandInHost.RunUntil(() => loaded, 2000));
+      int[] zooms = Server.Urls.Select(url => int.Parse(url.Split('@')[1].Split('z')[0].Split(',')[2])).ToArray();
+      Assert.Contains(string.Format("/@{0},{1},17z", Coord.X, Coord.Y), string.Join(" ", Server.Urls));
+      Assert.Equal(new[] { 16, 17 }, zooms.Distinct().OrderBy(zoom => zoom));
+      GameObject building = ObjectOf(service, "building");
+      StandInHost.Step();
+      Assert.True(building.activeSelf);
+      camera.transform.position = new Vector3(3000, 0, 3000);
+      StandInHost.Step();
+      Assert.False(building.activeSelf);
     }
 
     [Fact]
@@ -239,6 +288,7 @@ namespace Google.Maps.Tests {
       Load(service);
 
       GameObject lake = ObjectOf(service, "lake");
+      Assert.Null(lake.GetComponent<AreaWaterComponent>());
       Assert.Equal("lake", register.GetMetadata<IGameObjectMetadata>(lake).Single()
           .AbstractMapFeature.MapFeatureMetadata.PlaceId);
     }
