@@ -165,7 +165,7 @@ namespace Google.Maps.Tests {
 
       Assert.True(StandInHost.RunUntil(() => loaded, 2000));
       int[] zooms = Server.Urls.Select(url => int.Parse(url.Split('@')[1].Split('z')[0].Split(',')[2])).ToArray();
-      Assert.Contains(string.Format("/@{0},{1},17z", Coord.X, Coord.Y), string.Join(" ", Server.Urls));
+      Assert.Contains(Server.Urls, url => url.Contains(string.Format("/@{0},{1},17z", Coord.X, Coord.Y)));
       Assert.Equal(new[] { 16, 17 }, zooms.Distinct().OrderBy(zoom => zoom));
       GameObject building = ObjectOf(service, "building");
       StandInHost.Step();

@@ -33,6 +33,13 @@ namespace Google.Maps.TileLoading
     private int LoadTileCount;
     private int LoadErrorCount;
 
+    // True from LoadStart to Loaded.
+    private bool LoadRunning;
+
+    // True while LoadTiles starts its tiles: a tile that finishes at once, such as one held in
+    // memory, does not end the load before the others have started.
+    private bool StartingTiles;
+
     private readonly ICoroutineStarter CoroutineStarter;
     private readonly IClock Clock;
     private readonly TileRequestOptions TileRequestOptions;
@@ -85,6 +92,7 @@ namespace Google.Maps.TileLoading
 
       // The tiles of this load go in front of those already waiting for the queue.
       this.GameObjectQueue.MarkPriorityTail();
+      this.StartingTiles = true;
       foreach (TileCoord coord in wanted)
       {
         TileState state;
@@ -105,6 +113,8 @@ namespace Google.Maps.TileLoading
             this.FeatureCache, this.TerrainCache, this.GameObjectLoader, this.MapFeatureEvents,
             this.Attribution);
       }
+      this.StartingTiles = false;
+      this.MaybeInvokeLoaded();
 
       // Loads still pending at a zoom level this load does not use are given up.
       var zooms = new HashSet<int>(wanted.Select(coord => coord.Zoom));
@@ -252,8 +262,9 @@ namespace Google.Maps.TileLoading
     {
       if (loading)
       {
-        if (this.LoadingTiles.Count == 0)
+        if (!this.LoadRunning)
         {
+          this.LoadRunning = true;
           this.LoadTileCount = 0;
           this.LoadErrorCount = 0;
           this.MapEvents.LoadStart.Invoke(new MapLoadStartArgs());
@@ -272,8 +283,14 @@ namespace Google.Maps.TileLoading
       }
       float progress = (this.LoadTileCount - this.LoadingTiles.Count) / (float)this.LoadTileCount;
       this.MapEvents.Progress.Invoke(new MapLoadProgressArgs(progress, new[] { coord }));
-      if (this.LoadingTiles.Count == 0)
+      this.MaybeInvokeLoaded();
+    }
+
+    private void MaybeInvokeLoaded()
+    {
+      if (this.LoadRunning && !this.StartingTiles && this.LoadingTiles.Count == 0)
       {
+        this.LoadRunning = false;
         this.MapEvents.Loaded.Invoke(new MapLoadedArgs(this.LoadErrorCount));
       }
     }
