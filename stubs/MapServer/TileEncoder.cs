@@ -26,7 +26,6 @@ namespace MapServer
         {
             var featureTile = new FeatureTile
             {
-                Name = $"featuretiles/@{tile.X},{tile.Y},{tile.Zoom}z",
                 Coordinates = new TileCoordinates { X = tile.X, Y = tile.Y, Zoom = tile.Zoom },
                 VersionId = VersionId
             };
@@ -47,7 +46,7 @@ namespace MapServer
             {
                 if (Shown(f, region) && tile.HoldsCentreOf(f.Points))
                 {
-                    features.Add(Extruded(f, FeatureType.Structure, tile, language));
+                    features.Add(Extruded(f, tile, language));
                 }
             }
             foreach (MapFeature f in Input.ModeledStructures)
@@ -55,7 +54,7 @@ namespace MapServer
                 if (!Shown(f, region) || !tile.HoldsCentreOf(f.Points)) continue;
                 if (!modeledVolumes)
                 {
-                    features.Add(Extruded(f, FeatureType.Structure, tile, language));
+                    features.Add(Extruded(f, tile, language));
                     continue;
                 }
                 var geometry = new Geometry();
@@ -122,15 +121,10 @@ namespace MapServer
                 }
                 grid.Rows.Add(diffs);
             }
-            return new TerrainTile
-            {
-                Name = $"terraintiles/@{tile.X},{tile.Y},{tile.Zoom}z",
-                Coordinates = new TileCoordinates { X = tile.X, Y = tile.Y, Zoom = tile.Zoom },
-                FirstDerivative = grid
-            };
+            return new TerrainTile { FirstDerivative = grid };
         }
 
-        private static Feature Extruded(MapFeature f, FeatureType layer, TileGeometry tile, string language)
+        private static Feature Extruded(MapFeature f, TileGeometry tile, string language)
         {
             double unitsPerMetre = tile.UnitsPerMetre(f.Points);
             var geometry = new Geometry();
@@ -140,7 +134,7 @@ namespace MapServer
                 MinZ = (int)Math.Round(f.BaseHeight * unitsPerMetre),
                 MaxZ = (int)Math.Round(f.Height * unitsPerMetre)
             });
-            return NewFeature(f, TypeOf(f, layer), geometry, language);
+            return NewFeature(f, TypeOf(f, FeatureType.Structure), geometry, language);
         }
 
         private static void AddArea(
