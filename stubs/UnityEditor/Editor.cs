@@ -10,11 +10,6 @@ namespace UnityEditor
 
     public UnityEngine.Object target { get; private set; }
 
-    public UnityEngine.Object[] targets
-    {
-      get { return new[] { target }; }
-    }
-
     public SerializedObject serializedObject
     {
       get { return _SerializedObject ?? (_SerializedObject = new SerializedObject(target)); }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's immediate-mode GUI types (UnityEngine.GUI, GUIContent,
+// Stand-in for the Unity engine API: the immediate-mode GUI types (UnityEngine.GUI, GUIContent,
 // GUILayout, GUILayoutOption) that only the editor files use; kept with the editor stand-in.
 namespace UnityEngine
 {

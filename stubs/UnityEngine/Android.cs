@@ -6,7 +6,7 @@ namespace UnityEngine
 {
   public class AndroidJavaObject : IDisposable
   {
-    public AndroidJavaObject(string className, params object[] args)
+    public AndroidJavaObject(string className)
     {
       throw new InvalidOperationException("No Java virtual machine is available for '" + className + "'.");
     }

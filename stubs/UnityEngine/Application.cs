@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -26,7 +25,6 @@ namespace UnityEngine
   public enum LogType
   {
     Error = 0,
-    Assert = 1,
     Warning = 2,
     Log = 3,
     Exception = 4
@@ -35,17 +33,7 @@ namespace UnityEngine
   public enum StackTraceLogType
   {
     None = 0,
-    ScriptOnly = 1,
-    Full = 2
-  }
-
-  public enum SystemLanguage
-  {
-    Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English,
-    Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian,
-    Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian,
-    Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified,
-    ChineseTraditional, Unknown
+    ScriptOnly = 1
   }
 
   public static class Application
@@ -76,29 +64,6 @@ namespace UnityEngine
       return path;
     }
 
-    public static SystemLanguage systemLanguage
-    {
-      get
-      {
-        var culture = CultureInfo.CurrentUICulture;
-        if (culture.Name == "")
-        {
-          return SystemLanguage.English;
-        }
-        if (culture.Name.StartsWith("zh", StringComparison.Ordinal))
-        {
-          return culture.Name.Contains("Hant") || culture.Name.EndsWith("TW") || culture.Name.EndsWith("HK")
-              ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
-        }
-        string english = (culture.IsNeutralCulture ? culture : culture.Parent).EnglishName;
-        if (culture.TwoLetterISOLanguageName == "nb" || culture.TwoLetterISOLanguageName == "nn")
-        {
-          english = "Norwegian";
-        }
-        return Enum.TryParse(english.Split(' ')[0], out SystemLanguage language) ? language : SystemLanguage.Unknown;
-      }
-    }
-
     public static StackTraceLogType GetStackTraceLogType(LogType logType) =>
         StackTraceTypes.TryGetValue(logType, out var type) ? type : StackTraceLogType.ScriptOnly;
 
@@ -108,36 +73,28 @@ namespace UnityEngine
 
   public static class Time
   {
+    private const float MaximumDeltaTime = 1f / 3f;
     private static readonly Stopwatch Clock = Stopwatch.StartNew();
     private static float LastFrameStart = -1f;
 
     public static float realtimeSinceStartup => (float)Clock.Elapsed.TotalSeconds;
-    public static float time { get; private set; }
     public static float deltaTime { get; private set; }
-    public static float unscaledTime { get; private set; }
-    public static float unscaledDeltaTime { get; private set; }
     public static int frameCount { get; private set; }
-    public static float timeScale { get; set; } = 1f;
-    public static float maximumDeltaTime { get; set; } = 1f / 3f;
 
     /// <summary>Called by StandInHost.Step: deltaTime is the real time since the last frame, capped.</summary>
     internal static void BeginFrame()
     {
       float now = realtimeSinceStartup;
-      unscaledDeltaTime = LastFrameStart < 0f ? 0.02f : Math.Min(now - LastFrameStart, maximumDeltaTime);
+      deltaTime = LastFrameStart < 0f ? 0.02f : Math.Min(now - LastFrameStart, MaximumDeltaTime);
       LastFrameStart = now;
-      deltaTime = unscaledDeltaTime * timeScale;
-      unscaledTime += unscaledDeltaTime;
-      time += deltaTime;
       frameCount++;
     }
 
     internal static void Reset()
     {
       LastFrameStart = -1f;
-      time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
+      deltaTime = 0f;
       frameCount = 0;
-      timeScale = 1f;
     }
   }
 
@@ -156,31 +113,27 @@ namespace UnityEngine
       }
     }
 
-    public static void Log(object message) => Write(LogType.Log, message, null);
     public static void Log(object message, Object context) => Write(LogType.Log, message, context);
-    public static void LogWarning(object message) => Write(LogType.Warning, message, null);
-    public static void LogWarning(object message, Object context) => Write(LogType.Warning, message, context);
-    public static void LogError(object message) => Write(LogType.Error, message, null);
-    public static void LogError(object message, Object context) => Write(LogType.Error, message, context);
+    public static void LogWarning(object message, Object context = null) => Write(LogType.Warning, message, context);
+    public static void LogError(object message, Object context = null) => Write(LogType.Error, message, context);
     public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args), null);
     public static void LogException(Exception exception) => Write(LogType.Exception, exception, null);
-    public static void LogException(Exception exception, Object context) => Write(LogType.Exception, exception, context);
   }
 
   /// <summary>Keeps values in memory for the life of the process.</summary>
   public static class PlayerPrefs
   {
-    private static readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+    private static readonly Dictionary<string, int> Values = new Dictionary<string, int>();
 
-    private static T Get<T>(string key, T defaultValue)
+    public static int GetInt(string key, int defaultValue = 0)
     {
       lock (Values)
       {
-        return Values.TryGetValue(key, out var value) && value is T typed ? typed : defaultValue;
+        return Values.TryGetValue(key, out int value) ? value : defaultValue;
       }
     }
 
-    private static void Set(string key, object value)
+    public static void SetInt(string key, int value)
     {
       lock (Values)
       {
@@ -188,10 +141,7 @@ namespace UnityEngine
       }
     }
 
-    public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
-    public static void SetInt(string key, int value) => Set(key, value);
-
-    public static void DeleteAll()
+    internal static void DeleteAll()
     {
       lock (Values)
       {

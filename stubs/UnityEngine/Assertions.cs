@@ -1,14 +1,8 @@
-// Stand-in for the Unity engine API: UnityEngine.Assertions.
+// Stand-in for the Unity engine API: UnityEngine.Assertions. Nothing calls it; it only gives the
+// files' `using UnityEngine.Assertions` a namespace.
 namespace UnityEngine.Assertions
 {
   public static class Assert
   {
-    public static void IsTrue(bool condition, string message = null)
-    {
-      if (!condition)
-      {
-        Debug.LogError("Assertion failed. " + message);
-      }
-    }
   }
 }

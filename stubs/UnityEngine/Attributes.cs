@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine API: the attributes scripts put on their classes and fields, and
-// ISerializationCallbackReceiver. Only RequireComponent and ExecuteInEditMode/ExecuteAlways change
-// what the stand-in does (see GameObject.AddComponent and StandInHost).
+// ISerializationCallbackReceiver. Only RequireComponent and ExecuteInEditMode change what the
+// stand-in does (see GameObject.AddComponent and StandInHost).
 using System;
 
 namespace UnityEngine
@@ -10,31 +10,19 @@ namespace UnityEngine
   {
   }
 
-  public class PropertyAttribute : Attribute
-  {
-  }
-
   [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-  public sealed class TooltipAttribute : PropertyAttribute
+  public sealed class TooltipAttribute : Attribute
   {
-    public readonly string tooltip;
-
     public TooltipAttribute(string tooltip)
     {
-      this.tooltip = tooltip;
     }
   }
 
   [AttributeUsage(AttributeTargets.Field)]
-  public sealed class RangeAttribute : PropertyAttribute
+  public sealed class RangeAttribute : Attribute
   {
-    public readonly float min;
-    public readonly float max;
-
     public RangeAttribute(float min, float max)
     {
-      this.min = min;
-      this.max = max;
     }
   }
 
@@ -42,41 +30,21 @@ namespace UnityEngine
   public sealed class CreateAssetMenuAttribute : Attribute
   {
     public string menuName { get; set; }
-    public string fileName { get; set; }
-    public int order { get; set; }
   }
 
   [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
   public sealed class RequireComponent : Attribute
   {
-    public Type m_Type0;
-    public Type m_Type1;
-    public Type m_Type2;
+    internal readonly Type RequiredType;
 
     public RequireComponent(Type requiredComponent)
     {
-      m_Type0 = requiredComponent;
-    }
-
-    public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent)
-    {
-      m_Type1 = requiredComponent2;
-    }
-
-    public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-        : this(requiredComponent, requiredComponent2)
-    {
-      m_Type2 = requiredComponent3;
+      RequiredType = requiredComponent;
     }
   }
 
   [AttributeUsage(AttributeTargets.Class)]
   public sealed class ExecuteInEditMode : Attribute
-  {
-  }
-
-  [AttributeUsage(AttributeTargets.Class)]
-  public sealed class ExecuteAlways : Attribute
   {
   }
 
@@ -89,14 +57,9 @@ namespace UnityEngine
 
 namespace UnityEngine.Serialization
 {
+  /// <summary>Nothing uses it; it only gives the files' <c>using UnityEngine.Serialization</c> a namespace.</summary>
   [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
   public sealed class FormerlySerializedAsAttribute : Attribute
   {
-    public FormerlySerializedAsAttribute(string oldName)
-    {
-      this.oldName = oldName;
-    }
-
-    public string oldName { get; }
   }
 }

@@ -1,32 +1,25 @@
 // Stand-in for the Unity engine API: Coroutine and the things a coroutine can yield
-// (YieldInstruction, CustomYieldInstruction, WaitForSeconds, WaitForSecondsRealtime,
-// AsyncOperation). StandInHost.Step resumes them.
+// (CustomYieldInstruction, WaitForSecondsRealtime, UnityWebRequestAsyncOperation). StandInHost.Step
+// resumes them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using UnityEngine.Networking;
 
 namespace UnityEngine
 {
-  public class YieldInstruction
-  {
-  }
-
   /// <summary>A running coroutine: a stack of routines, the innermost (a yielded IEnumerator) on top.</summary>
-  public sealed class Coroutine : YieldInstruction
+  public sealed class Coroutine
   {
-    internal readonly MonoBehaviour Owner;
-    internal readonly IEnumerator Routine;
+    private readonly MonoBehaviour Owner;
     private readonly Stack<IEnumerator> Routines = new Stack<IEnumerator>();
-    private readonly List<Coroutine> Waiters = new List<Coroutine>();
-    private object Waiting;
+    private UnityWebRequestAsyncOperation Waiting;
     private int YieldFrame;
-    private float WaitEnd;
     internal bool Done;
 
     internal Coroutine(MonoBehaviour owner, IEnumerator routine)
     {
       Owner = owner;
-      Routine = routine;
       Routines.Push(routine);
     }
 
@@ -37,24 +30,7 @@ namespace UnityEngine
     }
 
     /// <summary>Whether what it waits for has happened (never in the frame it yielded).</summary>
-    internal bool Ready()
-    {
-      if (Done || Time.frameCount <= YieldFrame)
-      {
-        return false;
-      }
-      switch (Waiting)
-      {
-        case Coroutine other:
-          return other.Done;
-        case AsyncOperation operation:
-          return operation.isDone;
-        case WaitForSeconds _:
-          return Time.time >= WaitEnd;
-        default:
-          return true;
-      }
-    }
+    internal bool Ready() => !Done && Time.frameCount > YieldFrame && (Waiting == null || Waiting.Done);
 
     /// <summary>Runs the routine until it yields something to wait for, or ends.</summary>
     internal void Advance()
@@ -83,14 +59,6 @@ namespace UnityEngine
           if (Routines.Count == 0)
           {
             Stop();
-            // As in the engine, a coroutine waiting for this one goes on in the same frame.
-            foreach (var waiter in Waiters)
-            {
-              if (waiter.Waiting == this && !waiter.Done)
-              {
-                waiter.Advance();
-              }
-            }
             return;
           }
           continue;
@@ -101,16 +69,8 @@ namespace UnityEngine
           Routines.Push(nested);
           continue;
         }
-        Waiting = yielded;
+        Waiting = yielded as UnityWebRequestAsyncOperation;
         YieldFrame = Time.frameCount;
-        if (yielded is Coroutine other && !other.Done)
-        {
-          other.Waiters.Add(this);
-        }
-        if (yielded is WaitForSeconds wait)
-        {
-          WaitEnd = Time.time + wait.Seconds;
-        }
         return;
       }
     }
@@ -127,16 +87,6 @@ namespace UnityEngine
     }
   }
 
-  public sealed class WaitForSeconds : YieldInstruction
-  {
-    internal readonly float Seconds;
-
-    public WaitForSeconds(float seconds)
-    {
-      Seconds = seconds;
-    }
-  }
-
   public class WaitForSecondsRealtime : CustomYieldInstruction
   {
     private readonly float End;
@@ -147,18 +97,5 @@ namespace UnityEngine
     }
 
     public override bool keepWaiting => Time.realtimeSinceStartup < End;
-  }
-
-  /// <summary>An operation that finishes in the background; a coroutine yielding it waits for isDone.</summary>
-  public class AsyncOperation : YieldInstruction
-  {
-    private volatile bool Finished;
-
-    public bool isDone => Finished;
-
-    internal void Finish()
-    {
-      Finished = true;
-    }
   }
 }

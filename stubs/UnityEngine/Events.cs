@@ -1,33 +1,14 @@
-// Stand-in for the Unity engine API: UnityEngine.Events (UnityEvent, UnityEvent<T>, UnityAction).
+// Stand-in for the Unity engine API: UnityEngine.Events (UnityEvent<T>, UnityAction<T>).
 // Listeners added in code only; there are no persistent (inspector-set) listeners.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-  public delegate void UnityAction();
-
   public delegate void UnityAction<T0>(T0 arg0);
 
   public abstract class UnityEventBase
   {
     public int GetPersistentEventCount() => 0;
-  }
-
-  public class UnityEvent : UnityEventBase
-  {
-    private readonly List<UnityAction> Listeners = new List<UnityAction>();
-
-    public void AddListener(UnityAction call) => Listeners.Add(call);
-    public void RemoveListener(UnityAction call) => Listeners.Remove(call);
-    public void RemoveAllListeners() => Listeners.Clear();
-
-    public void Invoke()
-    {
-      foreach (var listener in Listeners.ToArray())
-      {
-        listener();
-      }
-    }
   }
 
   public class UnityEvent<T0> : UnityEventBase
@@ -36,7 +17,6 @@ namespace UnityEngine.Events
 
     public void AddListener(UnityAction<T0> call) => Listeners.Add(call);
     public void RemoveListener(UnityAction<T0> call) => Listeners.Remove(call);
-    public void RemoveAllListeners() => Listeners.Clear();
 
     public void Invoke(T0 arg0)
     {

@@ -11,7 +11,7 @@ namespace UnityEngine
   {
     internal readonly List<Component> Components = new List<Component>();
     private bool ActiveSelf = true;
-    internal bool Dying;
+    private bool Dying;
 
     public Transform transform { get; private set; }
     public int layer { get; set; }
@@ -26,15 +26,6 @@ namespace UnityEngine
       transform = (Transform)AddComponent(typeof(Transform));
     }
 
-    public GameObject(string name, params Type[] components) : this(name)
-    {
-      foreach (var type in components)
-      {
-        AddComponent(type);
-      }
-    }
-
-    public GameObject gameObject => this;
     public bool activeSelf => ActiveSelf;
 
     public bool activeInHierarchy =>
@@ -86,12 +77,9 @@ namespace UnityEngine
     {
       foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
       {
-        foreach (var requiredType in new[] { required.m_Type0, required.m_Type1, required.m_Type2 })
+        if (GetComponent(required.RequiredType) == null)
         {
-          if (requiredType != null && GetComponent(requiredType) == null)
-          {
-            AddComponent(requiredType);
-          }
+          AddComponent(required.RequiredType);
         }
       }
       Component component;
@@ -120,9 +108,6 @@ namespace UnityEngine
     public T GetComponent<T>() => Components.OfType<T>().FirstOrDefault();
     public Component GetComponent(Type type) => Components.FirstOrDefault(type.IsInstanceOfType);
     public T[] GetComponents<T>() => Components.OfType<T>().ToArray();
-
-    public T GetComponentInChildren<T>(bool includeInactive = false) =>
-        GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 
     public T[] GetComponentsInChildren<T>(bool includeInactive = false)
     {
@@ -175,7 +160,6 @@ namespace UnityEngine
         child.gameObject.DestroyTree();
       }
       Destroyed = true;
-      transform.Destroyed = true;
       Components.Clear();
     }
   }
@@ -213,9 +197,6 @@ namespace UnityEngine
     public Transform transform => gameObject.transform;
 
     public T GetComponent<T>() => gameObject.GetComponent<T>();
-    public Component GetComponent(Type type) => gameObject.GetComponent(type);
-    public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-    public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
     public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
 
     internal override void DestroyNow()
@@ -270,8 +251,6 @@ namespace UnityEngine
         }
       }
     }
-
-    public bool isActiveAndEnabled => Enabled && (object)gameObject != null && gameObject.activeInHierarchy;
   }
 
   /// <summary>
@@ -295,19 +274,6 @@ namespace UnityEngine
       return StandInHost.StartCoroutine(this, routine);
     }
 
-    public void StopCoroutine(Coroutine routine) => routine?.Stop();
-
-    public void StopCoroutine(IEnumerator routine)
-    {
-      foreach (var coroutine in Coroutines.ToArray())
-      {
-        if (coroutine.Routine == routine)
-        {
-          coroutine.Stop();
-        }
-      }
-    }
-
     public void StopAllCoroutines()
     {
       foreach (var coroutine in Coroutines.ToArray())
@@ -319,11 +285,9 @@ namespace UnityEngine
 
   public class ScriptableObject : Object
   {
-    public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-    public static ScriptableObject CreateInstance(Type type)
+    public static T CreateInstance<T>() where T : ScriptableObject
     {
-      var instance = (ScriptableObject)Activator.CreateInstance(type, true);
+      var instance = (T)Activator.CreateInstance(typeof(T), true);
       instance.name = "";
       StandInHost.SendMessage(instance, "Awake");
       StandInHost.SendMessage(instance, "OnEnable");
@@ -344,8 +308,6 @@ namespace UnityEngine
       get => Parent;
       set => SetParent(value, true);
     }
-
-    public void SetParent(Transform newParent) => SetParent(newParent, true);
 
     public void SetParent(Transform newParent, bool worldPositionStays)
     {
@@ -402,11 +364,9 @@ namespace UnityEngine
     }
 
     public int childCount => Children.Count;
-    public Transform GetChild(int index) => Children[index];
     public IEnumerator GetEnumerator() => Children.ToList().GetEnumerator();
 
     public Vector3 localPosition { get => LocalPosition; set => LocalPosition = value; }
-    public Quaternion localRotation { get => LocalRotation; set => LocalRotation = value; }
     public Vector3 localScale { get => LocalScale; set => LocalScale = value; }
 
     public Vector3 position
@@ -421,11 +381,7 @@ namespace UnityEngine
       set => LocalRotation = Parent == null ? value : Quaternion.Inverse(Parent.rotation) * value;
     }
 
-    public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
     public Vector3 lossyScale => Parent == null ? LocalScale : Vector3.Scale(Parent.lossyScale, LocalScale);
-    public Vector3 forward => rotation * Vector3.forward;
-    public Vector3 right => rotation * Vector3.right;
-    public Vector3 up => rotation * Vector3.up;
 
     public Matrix4x4 localToWorldMatrix
     {
@@ -446,9 +402,5 @@ namespace UnityEngine
       p = Quaternion.Inverse(LocalRotation) * (p - LocalPosition);
       return new Vector3(Div(p.x, LocalScale.x), Div(p.y, LocalScale.y), Div(p.z, LocalScale.z));
     }
-
-    public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-
-    public void Translate(Vector3 translation) => position += TransformDirection(translation);
   }
 }

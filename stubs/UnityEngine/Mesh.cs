@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine API: Mesh, MeshFilter, Renderer, MeshRenderer. They hold their data
-// (vertices, submesh triangles, UV channels, normals, bounds; meshes and materials) for real.
-using System;
+// (vertices, submesh triangles, UV channels, normals; meshes and materials) for real.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -18,17 +17,12 @@ namespace UnityEngine
       name = "";
     }
 
-    public Bounds bounds { get; set; }
     public int vertexCount => Vertices.Length;
 
     public Vector3[] vertices
     {
       get => (Vector3[])Vertices.Clone();
-      set
-      {
-        Vertices = (Vector3[])value.Clone();
-        RecalculateBounds();
-      }
+      set => Vertices = (Vector3[])value.Clone();
     }
 
     public Vector3[] normals
@@ -53,30 +47,10 @@ namespace UnityEngine
       }
     }
 
-    /// <summary>All submeshes' triangles; setting makes one submesh.</summary>
-    public int[] triangles
-    {
-      get => SubMeshes.SelectMany(t => t).ToArray();
-      set
-      {
-        subMeshCount = 1;
-        SetTriangles(value, 0);
-      }
-    }
-
-    public Vector2[] uv
-    {
-      get => UVChannels[0] == null ? new Vector2[0] : UVChannels[0].Select(v => new Vector2(v.x, v.y)).ToArray();
-      set => UVChannels[0] = value.Select(v => new Vector4(v.x, v.y, 0f, 0f)).ToArray();
-    }
-
     public void SetVertices(List<Vector3> inVertices) => vertices = inVertices.ToArray();
     public void SetNormals(List<Vector3> inNormals) => normals = inNormals.ToArray();
 
-    public void SetTriangles(int[] triangles, int submesh) => SetTriangles((IList<int>)triangles, submesh);
-    public void SetTriangles(List<int> triangles, int submesh) => SetTriangles((IList<int>)triangles, submesh);
-
-    private void SetTriangles(IList<int> triangles, int submesh)
+    public void SetTriangles(IList<int> triangles, int submesh)
     {
       if (triangles.Any(i => i < 0 || i >= Vertices.Length))
       {
@@ -84,7 +58,6 @@ namespace UnityEngine
         return;
       }
       SubMeshes[submesh] = triangles.ToArray();
-      RecalculateBounds();
     }
 
     public int[] GetTriangles(int submesh) => (int[])SubMeshes[submesh].Clone();
@@ -124,17 +97,6 @@ namespace UnityEngine
 
     public void RecalculateBounds()
     {
-      if (Vertices.Length == 0)
-      {
-        bounds = new Bounds();
-        return;
-      }
-      var result = new Bounds(Vertices[0], Vector3.zero);
-      foreach (var vertex in Vertices)
-      {
-        result.Encapsulate(vertex);
-      }
-      bounds = result;
     }
   }
 
@@ -154,7 +116,6 @@ namespace UnityEngine
   {
     private Material[] Materials = new Material[0];
 
-    public bool enabled { get; set; } = true;
     public int sortingOrder { get; set; }
     public bool isPartOfStaticBatch { get; internal set; }
     public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
@@ -182,8 +143,6 @@ namespace UnityEngine.Rendering
   public enum ShadowCastingMode
   {
     Off = 0,
-    On = 1,
-    TwoSided = 2,
-    ShadowsOnly = 3
+    On = 1
   }
 }

@@ -16,14 +16,9 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-  public class UploadHandler : IDisposable
+  public class UploadHandler
   {
     public byte[] data { get; protected set; }
-    public string contentType { get; set; }
-
-    public void Dispose()
-    {
-    }
   }
 
   public sealed class UploadHandlerRaw : UploadHandler
@@ -34,31 +29,22 @@ namespace UnityEngine.Networking
     }
   }
 
-  public class DownloadHandler : IDisposable
+  public class DownloadHandler
   {
     public byte[] data { get; internal set; }
-    public string text => data == null ? null : System.Text.Encoding.UTF8.GetString(data);
-
-    public void Dispose()
-    {
-    }
   }
 
   public sealed class DownloadHandlerBuffer : DownloadHandler
   {
   }
 
-  public sealed class UnityWebRequestAsyncOperation : AsyncOperation
+  /// <summary>Finishes in the background; a coroutine yielding it waits until it is Done.</summary>
+  public sealed class UnityWebRequestAsyncOperation
   {
-    internal UnityWebRequestAsyncOperation(UnityWebRequest webRequest)
-    {
-      this.webRequest = webRequest;
-    }
-
-    public UnityWebRequest webRequest { get; }
+    internal volatile bool Done;
   }
 
-  public class UnityWebRequest : IDisposable
+  public class UnityWebRequest
   {
     private static readonly HttpClient Client = new HttpClient(new SocketsHttpHandler
     {
@@ -78,7 +64,6 @@ namespace UnityEngine.Networking
     public int timeout { get; set; }
     public UploadHandler uploadHandler { get; set; }
     public DownloadHandler downloadHandler { get; set; }
-    public bool isDone { get; private set; }
     public bool isNetworkError { get; private set; }
     public bool isHttpError { get; private set; }
     public long responseCode { get; private set; }
@@ -92,7 +77,7 @@ namespace UnityEngine.Networking
 
     public UnityWebRequestAsyncOperation SendWebRequest()
     {
-      var operation = new UnityWebRequestAsyncOperation(this);
+      var operation = new UnityWebRequestAsyncOperation();
       Task.Run(() => Send(operation));
       return operation;
     }
@@ -166,8 +151,7 @@ namespace UnityEngine.Networking
       }
       finally
       {
-        isDone = true;
-        operation.Finish();
+        operation.Done = true;
       }
     }
 
@@ -184,12 +168,6 @@ namespace UnityEngine.Networking
         }
       }
       return null;
-    }
-
-    public void Dispose()
-    {
-      uploadHandler?.Dispose();
-      downloadHandler?.Dispose();
     }
   }
 }

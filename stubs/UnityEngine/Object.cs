@@ -8,15 +8,8 @@ namespace UnityEngine
   [Flags]
   public enum HideFlags
   {
-    None = 0,
     HideInHierarchy = 1,
-    HideInInspector = 2,
-    DontSaveInEditor = 4,
-    NotEditable = 8,
-    DontSaveInBuild = 16,
-    DontUnloadUnusedAsset = 32,
-    DontSave = 52,
-    HideAndDontSave = 61
+    HideInInspector = 2
   }
 
   /// <summary>
@@ -26,58 +19,41 @@ namespace UnityEngine
   /// </summary>
   public class Object
   {
-    private static int NextInstanceId;
     internal static readonly List<Object> Live = new List<Object>();
-    private readonly int InstanceId;
     internal bool Destroyed;
-    internal bool DestroyQueued;
 
     public virtual string name { get; set; }
     public HideFlags hideFlags { get; set; }
 
     public Object()
     {
-      InstanceId = System.Threading.Interlocked.Increment(ref NextInstanceId);
       if (this is GameObject || this is Component || this is ScriptableObject)
       {
         Live.Add(this);
       }
     }
 
-    public int GetInstanceID() => InstanceId;
-
     public override string ToString() => (name ?? "") + " (" + GetType().FullName + ")";
 
-    private static bool Same(Object a, Object b)
-    {
-      bool aNull = (object)a == null || a.Destroyed;
-      bool bNull = (object)b == null || b.Destroyed;
-      if (aNull || bNull)
-      {
-        return aNull && bNull && ((object)a == null || (object)b == null || ReferenceEquals(a, b));
-      }
-      return ReferenceEquals(a, b);
-    }
+    private static bool Same(Object a, Object b) =>
+        (object)a == null ? (object)b == null || b.Destroyed : (object)b == null ? a.Destroyed : ReferenceEquals(a, b);
 
     public static bool operator ==(Object a, Object b) => Same(a, b);
     public static bool operator !=(Object a, Object b) => !Same(a, b);
-    public static implicit operator bool(Object o) => (object)o != null && !o.Destroyed;
     public override bool Equals(object other) => other is Object o ? Same(this, o) : other == null && Destroyed;
-    public override int GetHashCode() => InstanceId;
 
     /// <summary>Destroys at the end of the current frame (see <see cref="StandInHost.Step"/>).</summary>
     public static void Destroy(Object obj)
     {
-      if (obj)
+      if (obj != null)
       {
-        obj.DestroyQueued = true;
         StandInHost.QueueDestroy(obj);
       }
     }
 
     public static void DestroyImmediate(Object obj)
     {
-      if (obj)
+      if (obj != null)
       {
         obj.DestroyNow();
       }
@@ -102,9 +78,7 @@ namespace UnityEngine
     }
 
     /// <summary>Live, active scene objects of the type (components of inactive objects excluded).</summary>
-    public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-
-    public static Object[] FindObjectsOfType(Type type) => Live.Where(o => !o.Destroyed && type.IsInstanceOfType(o)
+    public static T[] FindObjectsOfType<T>() where T : Object => Live.OfType<T>().Where(o => !o.Destroyed
         && (!(o is Component c) || ((object)c.gameObject != null && c.gameObject.activeInHierarchy))
         && (!(o is GameObject g) || g.activeInHierarchy)).ToArray();
 

@@ -1,91 +1,42 @@
-// Stand-in for the Unity engine API: Material, Shader, Texture, RenderTexture, Camera,
-// StaticBatchingUtility. Nothing is drawn; what is set on them is kept.
+// Stand-in for the Unity engine API: Material, Shader, RenderTexture, Camera, StaticBatchingUtility.
+// Nothing is drawn.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
   public class Shader : Object
   {
-    private static readonly Dictionary<string, Shader> Shaders = new Dictionary<string, Shader>();
-
     /// <summary>Every shader name is found.</summary>
-    public static Shader Find(string name)
-    {
-      lock (Shaders)
-      {
-        if (!Shaders.TryGetValue(name, out var shader))
-        {
-          shader = new Shader { name = name };
-          Shaders[name] = shader;
-        }
-        return shader;
-      }
-    }
+    public static Shader Find(string name) => new Shader { name = name };
   }
 
   public class Material : Object
   {
     public Material(Shader shader)
     {
-      this.shader = shader;
       name = "";
     }
 
-    public Material(Material source)
-    {
-      shader = source.shader;
-      color = source.color;
-      name = source.name;
-    }
-
-    public Shader shader { get; set; }
     public Color color { get; set; } = Color.white;
-  }
-
-  public class Texture : Object
-  {
-    public virtual int width { get; set; }
-    public virtual int height { get; set; }
   }
 
   public enum RenderTextureFormat
   {
-    ARGB32 = 0,
-    Depth = 1,
-    ARGBHalf = 2,
-    Default = 7
+    ARGB32 = 0
   }
 
   public struct RenderTextureDescriptor
   {
     public RenderTextureDescriptor(int width, int height, RenderTextureFormat colorFormat, int depthBufferBits)
     {
-      this.width = width;
-      this.height = height;
-      this.colorFormat = colorFormat;
-      this.depthBufferBits = depthBufferBits;
     }
-
-    public int width { get; set; }
-    public int height { get; set; }
-    public RenderTextureFormat colorFormat { get; set; }
-    public int depthBufferBits { get; set; }
   }
 
-  public class RenderTexture : Texture
+  public class RenderTexture : Object
   {
-    public RenderTexture(RenderTextureDescriptor desc)
-    {
-      descriptor = desc;
-      width = desc.width;
-      height = desc.height;
-    }
-
-    public RenderTextureDescriptor descriptor { get; }
     public static RenderTexture active { get; set; }
 
-    public static RenderTexture GetTemporary(RenderTextureDescriptor desc) => new RenderTexture(desc);
+    public static RenderTexture GetTemporary(RenderTextureDescriptor desc) => new RenderTexture();
 
     public static void ReleaseTemporary(RenderTexture temp)
     {
@@ -100,7 +51,6 @@ namespace UnityEngine
     public float aspect { get; set; } = 16f / 9f;
     public bool allowMSAA { get; set; } = true;
     public float fieldOfView { get; set; } = 60f;
-    public float nearClipPlane { get; set; } = 0.3f;
     public float farClipPlane { get; set; } = 1000f;
     public int cullingMask { get; set; } = -1;
     public RenderTexture targetTexture { get; set; }
@@ -123,7 +73,7 @@ namespace UnityEngine
 
     internal void SendPreCull()
     {
-      foreach (var mb in GetComponents<MonoBehaviour>())
+      foreach (var mb in gameObject.GetComponents<MonoBehaviour>())
       {
         if (mb.EnabledCalled && !mb.Destroyed)
         {

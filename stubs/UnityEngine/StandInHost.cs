@@ -3,8 +3,8 @@
 // StandInHost is what a host program (or a test) calls in place of the engine running frames:
 //   StandInHost.Step()                    one frame: Time advances; Start for behaviours not yet started;
 //                                         Update; coroutines resume (yield null, nested IEnumerator,
-//                                         Coroutine, CustomYieldInstruction/WaitForSecondsRealtime,
-//                                         WaitForSeconds, AsyncOperation); LateUpdate; OnPreCull on
+//                                         CustomYieldInstruction/WaitForSecondsRealtime,
+//                                         UnityWebRequestAsyncOperation); LateUpdate; OnPreCull on
 //                                         behaviours on each enabled camera's GameObject;
 //                                         Canvas.willRenderCanvases; then the objects given to
 //                                         Object.Destroy are destroyed (OnDisable, OnDestroy).
@@ -14,7 +14,7 @@
 //                                         coroutine, clears PlayerPrefs and time (test isolation).
 //   StandInHost.IsPlaying / IsEditor      what Application.isPlaying / isEditor answer (true / false).
 //                                         While not playing only behaviours marked [ExecuteInEditMode]
-//                                         or [ExecuteAlways] get messages, as in the editor.
+//                                         get messages, as in the editor.
 // As in the engine, Awake and OnEnable run inside AddComponent (or when the object becomes active),
 // and StartCoroutine runs the routine up to its first yield at once. A message that throws is
 // logged through Debug.LogException and the frame goes on.
@@ -149,8 +149,7 @@ namespace UnityEngine
     }
 
     /// <summary>Whether the engine would send messages to this behaviour now.</summary>
-    private static bool Runs(MonoBehaviour mb) =>
-        IsPlaying || mb.GetType().IsDefined(typeof(ExecuteInEditMode), true) || mb.GetType().IsDefined(typeof(ExecuteAlways), true);
+    private static bool Runs(MonoBehaviour mb) => IsPlaying || mb.GetType().IsDefined(typeof(ExecuteInEditMode), true);
 
     internal static void Activate(MonoBehaviour mb)
     {

@@ -79,8 +79,8 @@ namespace UnityEngine
 
     public static GameObject CreateTerrainGameObject(TerrainData assignTerrain)
     {
-      var go = new GameObject("Terrain", typeof(Terrain));
-      go.GetComponent<Terrain>().terrainData = assignTerrain;
+      var go = new GameObject("Terrain");
+      go.AddComponent<Terrain>().terrainData = assignTerrain;
       return go;
     }
 

@@ -8,27 +8,27 @@ namespace UnityEngine
 {
   public enum TextAnchor
   {
-    UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight
+    LowerLeft
   }
 
   public enum FontStyle
   {
-    Normal, Bold, Italic, BoldAndItalic
+    Normal
   }
 
   public enum HorizontalWrapMode
   {
-    Wrap, Overflow
+    Overflow
   }
 
   public enum VerticalWrapMode
   {
-    Truncate, Overflow
+    Truncate
   }
 
   public enum RenderMode
   {
-    ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace
+    ScreenSpaceOverlay
   }
 
   public class Font : Object
@@ -138,11 +138,10 @@ namespace UnityEngine.SceneManagement
   public struct Scene
   {
     public bool isLoaded { get; internal set; }
-    public string name { get; internal set; }
   }
 
   public static class SceneManager
   {
-    public static Scene GetActiveScene() => new Scene { isLoaded = true, name = "StandInScene" };
+    public static Scene GetActiveScene() => new Scene { isLoaded = true };
   }
 }

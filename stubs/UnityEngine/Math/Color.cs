@@ -16,15 +16,16 @@ namespace UnityEngine
     public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 
     public static Color white => new Color(1f, 1f, 1f, 1f);
-    public static Color black => new Color(0f, 0f, 0f, 1f);
-    public static Color clear => new Color(0f, 0f, 0f, 0f);
     public static Color red => new Color(1f, 0f, 0f, 1f);
     public static Color green => new Color(0f, 1f, 0f, 1f);
     public static Color grey => new Color(0.5f, 0.5f, 0.5f, 1f);
 
     /// <summary>Approximate equality, like the vectors.</summary>
-    public static bool operator ==(Color x, Color y) =>
-        new Vector4(x.r, x.g, x.b, x.a) == new Vector4(y.r, y.g, y.b, y.a);
+    public static bool operator ==(Color x, Color y)
+    {
+      float dr = x.r - y.r, dg = x.g - y.g, db = x.b - y.b, da = x.a - y.a;
+      return dr * dr + dg * dg + db * db + da * da < 1e-10f;
+    }
     public static bool operator !=(Color x, Color y) => !(x == y);
 
     public bool Equals(Color o) => r.Equals(o.r) && g.Equals(o.g) && b.Equals(o.b) && a.Equals(o.a);

@@ -5,51 +5,25 @@ namespace UnityEngine
 {
   public static class Mathf
   {
-    public const float PI = (float)Math.PI;
-    public const float Deg2Rad = PI / 180f;
-    public const float Rad2Deg = 180f / PI;
-    public const float Infinity = float.PositiveInfinity;
+    public const float Deg2Rad = (float)Math.PI / 180f;
+    public const float Rad2Deg = 180f / (float)Math.PI;
     /// <summary>Smallest positive float.</summary>
     public static readonly float Epsilon = float.Epsilon;
 
-    public static float Sin(float f) => (float)Math.Sin(f);
-    public static float Cos(float f) => (float)Math.Cos(f);
-    public static float Acos(float f) => (float)Math.Acos(f);
     public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
     public static float Sqrt(float f) => (float)Math.Sqrt(f);
-    public static float Pow(float f, float p) => (float)Math.Pow(f, p);
 
     public static float Abs(float f) => Math.Abs(f);
     public static int Abs(int i) => Math.Abs(i);
-    public static float Sign(float f) => f >= 0f ? 1f : -1f;
 
     public static float Min(float a, float b) => a < b ? a : b;
     public static int Min(int a, int b) => a < b ? a : b;
     public static float Max(float a, float b) => a > b ? a : b;
     public static int Max(int a, int b) => a > b ? a : b;
 
-    public static float Min(params float[] values)
-    {
-      if (values.Length == 0) return 0f;
-      float m = values[0];
-      for (int i = 1; i < values.Length; i++) if (values[i] < m) m = values[i];
-      return m;
-    }
-
-    public static float Max(params float[] values)
-    {
-      if (values.Length == 0) return 0f;
-      float m = values[0];
-      for (int i = 1; i < values.Length; i++) if (values[i] > m) m = values[i];
-      return m;
-    }
-
-    public static float Floor(float f) => (float)Math.Floor(f);
-    public static float Ceil(float f) => (float)Math.Ceiling(f);
-    /// <summary>Rounds to nearest; halves go to the even number.</summary>
-    public static float Round(float f) => (float)Math.Round(f);
     public static int FloorToInt(float f) => (int)Math.Floor(f);
     public static int CeilToInt(float f) => (int)Math.Ceiling(f);
+    /// <summary>Rounds to nearest; halves go to the even number.</summary>
     public static int RoundToInt(float f) => (int)Math.Round(f);
 
     public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
@@ -66,18 +40,11 @@ namespace UnityEngine
     public static bool Approximately(float a, float b) =>
         Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), Epsilon * 8f);
 
-    public static int NextPowerOfTwo(int value)
-    {
-      if (value <= 0) return 0;
-      int p = 1;
-      while (p < value) p <<= 1;
-      return p;
-    }
-
     /// <summary>The power of two nearest to <paramref name="value"/>; a tie goes to the larger.</summary>
     public static int ClosestPowerOfTwo(int value)
     {
-      int next = NextPowerOfTwo(value);
+      int next = 1;
+      while (next < value) next <<= 1;
       int previous = next >> 1;
       return value - previous < next - value ? previous : next;
     }

@@ -1,12 +1,11 @@
 // Stand-in for the Unity engine API: Quaternion and Matrix4x4 (angles in degrees; Euler angles
 // are applied about z, then x, then y).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
   [Serializable]
-  public struct Quaternion : IEquatable<Quaternion>
+  public struct Quaternion
   {
     public float x;
     public float y;
@@ -38,35 +37,6 @@ namespace UnityEngine
       return n > 0f ? new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n) : identity;
     }
 
-    public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-
-    /// <summary>The z-x-y Euler angles in degrees, each in [0, 360).</summary>
-    public Vector3 eulerAngles
-    {
-      get
-      {
-        float m12 = 2f * (y * z - w * x);
-        float ex, ey, ez;
-        if (Math.Abs(m12) < 0.99999f) {
-          ex = (float)Math.Asin(-m12);
-          ey = (float)Math.Atan2(2f * (x * z + w * y), 1f - 2f * (x * x + y * y));
-          ez = (float)Math.Atan2(2f * (x * y + w * z), 1f - 2f * (x * x + z * z));
-        } else {
-          ex = m12 < 0f ? Mathf.PI / 2f : -Mathf.PI / 2f;
-          ey = (float)Math.Atan2(-2f * (x * z - w * y), 1f - 2f * (y * y + z * z));
-          ez = 0f;
-        }
-        return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
-      }
-      set { this = Euler(value); }
-    }
-
-    private static float Wrap(float degrees)
-    {
-      degrees %= 360f;
-      return degrees < 0f ? degrees + 360f : degrees;
-    }
-
     public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
         a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
         a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
@@ -80,21 +50,11 @@ namespace UnityEngine
       Vector3 t = 2f * Vector3.Cross(u, v);
       return v + q.w * t + Vector3.Cross(u, t);
     }
-
-    public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-    public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
-
-    public bool Equals(Quaternion o) => x.Equals(o.x) && y.Equals(o.y) && z.Equals(o.z) && w.Equals(o.w);
-    public override bool Equals(object other) => other is Quaternion q && Equals(q);
-    public override int GetHashCode() =>
-        x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
-    public override string ToString() =>
-        string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
   }
 
   /// <summary>A 4x4 matrix acting on column vectors; mRC is row R, column C.</summary>
   [Serializable]
-  public struct Matrix4x4 : IEquatable<Matrix4x4>
+  public struct Matrix4x4
   {
     public float m00, m01, m02, m03;
     public float m10, m11, m12, m13;
@@ -162,25 +122,11 @@ namespace UnityEngine
       return r;
     }
 
-    /// <summary>Transforms a point, with the projective divide.</summary>
-    public Vector3 MultiplyPoint(Vector3 p)
-    {
-      Vector3 r = MultiplyPoint3x4(p);
-      float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
-      return r / w;
-    }
-
     /// <summary>Transforms a point by the affine part only.</summary>
     public Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(
         m00 * p.x + m01 * p.y + m02 * p.z + m03,
         m10 * p.x + m11 * p.y + m12 * p.z + m13,
         m20 * p.x + m21 * p.y + m22 * p.z + m23);
-
-    /// <summary>Transforms a direction (no translation).</summary>
-    public Vector3 MultiplyVector(Vector3 v) => new Vector3(
-        m00 * v.x + m01 * v.y + m02 * v.z,
-        m10 * v.x + m11 * v.y + m12 * v.z,
-        m20 * v.x + m21 * v.y + m22 * v.z);
 
     /// <summary>The inverse matrix, or the zero matrix when there is none.</summary>
     public Matrix4x4 inverse
@@ -210,34 +156,6 @@ namespace UnityEngine
         for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) inv[i, j] = (float)a[i, 4 + j];
         return inv;
       }
-    }
-
-    public static bool operator ==(Matrix4x4 a, Matrix4x4 b) => a.Equals(b);
-    public static bool operator !=(Matrix4x4 a, Matrix4x4 b) => !a.Equals(b);
-
-    public bool Equals(Matrix4x4 o)
-    {
-      for (int i = 0; i < 16; i++) if (!this[i / 4, i % 4].Equals(o[i / 4, i % 4])) return false;
-      return true;
-    }
-
-    public override bool Equals(object other) => other is Matrix4x4 m && Equals(m);
-
-    public override int GetHashCode()
-    {
-      int h = 0;
-      for (int i = 0; i < 16; i++) h = h * 31 + this[i / 4, i % 4].GetHashCode();
-      return h;
-    }
-
-    public override string ToString()
-    {
-      var s = new System.Text.StringBuilder();
-      for (int i = 0; i < 4; i++) {
-        s.AppendFormat(CultureInfo.InvariantCulture, "{0:F5}\t{1:F5}\t{2:F5}\t{3:F5}\n",
-            this[i, 0], this[i, 1], this[i, 2], this[i, 3]);
-      }
-      return s.ToString();
     }
   }
 }

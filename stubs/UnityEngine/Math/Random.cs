@@ -24,10 +24,6 @@ namespace UnityEngine
     /// <summary>A float in [min, max], both ends included.</summary>
     public static float Range(float min, float max) => min + (max - min) * value;
 
-    /// <summary>An int in [min, max), max excluded (min when they are equal).</summary>
-    public static int Range(int min, int max) =>
-        max <= min ? min : min + (int)(Next() % (uint)((long)max - min));
-
     private static State Seeded(int seed)
     {
       State s = new State();

@@ -14,17 +14,6 @@ namespace UnityEngine
     public Vector2(float x, float y) { this.x = x; this.y = y; }
 
     public static Vector2 zero => new Vector2(0f, 0f);
-    public static Vector2 one => new Vector2(1f, 1f);
-    public static Vector2 up => new Vector2(0f, 1f);
-    public static Vector2 down => new Vector2(0f, -1f);
-    public static Vector2 left => new Vector2(-1f, 0f);
-    public static Vector2 right => new Vector2(1f, 0f);
-
-    public float this[int index]
-    {
-      get { return index == 0 ? x : index == 1 ? y : throw new IndexOutOfRangeException(); }
-      set { if (index == 0) x = value; else if (index == 1) y = value; else throw new IndexOutOfRangeException(); }
-    }
 
     public float sqrMagnitude => x * x + y * y;
     public float magnitude => (float)Math.Sqrt(sqrMagnitude);
@@ -33,28 +22,11 @@ namespace UnityEngine
       get { float m = magnitude; return m > 1e-5f ? this / m : zero; }
     }
 
-    public void Normalize() { this = normalized; }
-
     public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
-    public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
-    public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-    public static Vector2 LerpUnclamped(Vector2 a, Vector2 b, float t) => a + (b - a) * t;
-    public static Vector2 Scale(Vector2 a, Vector2 b) => new Vector2(a.x * b.x, a.y * b.y);
-    public static Vector2 Min(Vector2 a, Vector2 b) => new Vector2(Math.Min(a.x, b.x), Math.Min(a.y, b.y));
-    public static Vector2 Max(Vector2 a, Vector2 b) => new Vector2(Math.Max(a.x, b.x), Math.Max(a.y, b.y));
-
-    /// <summary>Unsigned angle in degrees between the two vectors.</summary>
-    public static float Angle(Vector2 from, Vector2 to)
-    {
-      float d = (float)Math.Sqrt((double)from.sqrMagnitude * to.sqrMagnitude);
-      if (d < 1e-15f) return 0f;
-      return (float)Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
-    }
+    public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 
     public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
     public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-    public static Vector2 operator *(Vector2 a, Vector2 b) => new Vector2(a.x * b.x, a.y * b.y);
-    public static Vector2 operator /(Vector2 a, Vector2 b) => new Vector2(a.x / b.x, a.y / b.y);
     public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
     public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
     public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
@@ -68,9 +40,7 @@ namespace UnityEngine
     public bool Equals(Vector2 other) => x.Equals(other.x) && y.Equals(other.y);
     public override bool Equals(object other) => other is Vector2 v && Equals(v);
     public override int GetHashCode() => x.GetHashCode() ^ (y.GetHashCode() << 2);
-    public override string ToString() => ToString("F2");
-    public string ToString(string format) =>
-        "(" + x.ToString(format, CultureInfo.InvariantCulture) + ", " + y.ToString(format, CultureInfo.InvariantCulture) + ")";
+    public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
   }
 
   [Serializable]
@@ -81,57 +51,26 @@ namespace UnityEngine
     public float z;
 
     public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-    public Vector3(float x, float y) { this.x = x; this.y = y; z = 0f; }
 
     public static Vector3 zero => new Vector3(0f, 0f, 0f);
     public static Vector3 one => new Vector3(1f, 1f, 1f);
     public static Vector3 up => new Vector3(0f, 1f, 0f);
     public static Vector3 down => new Vector3(0f, -1f, 0f);
-    public static Vector3 left => new Vector3(-1f, 0f, 0f);
     public static Vector3 right => new Vector3(1f, 0f, 0f);
     public static Vector3 forward => new Vector3(0f, 0f, 1f);
-    public static Vector3 back => new Vector3(0f, 0f, -1f);
-
-    public float this[int index]
-    {
-      get
-      {
-        switch (index) {
-          case 0: return x;
-          case 1: return y;
-          case 2: return z;
-          default: throw new IndexOutOfRangeException();
-        }
-      }
-      set
-      {
-        switch (index) {
-          case 0: x = value; break;
-          case 1: y = value; break;
-          case 2: z = value; break;
-          default: throw new IndexOutOfRangeException();
-        }
-      }
-    }
 
     public float sqrMagnitude => x * x + y * y + z * z;
     public float magnitude => (float)Math.Sqrt(sqrMagnitude);
-    public Vector3 normalized => Normalize(this);
-
-    public void Normalize() { this = Normalize(this); }
-
-    public static Vector3 Normalize(Vector3 v)
+    public Vector3 normalized
     {
-      float m = v.magnitude;
-      return m > 1e-5f ? v / m : zero;
+      get { float m = magnitude; return m > 1e-5f ? this / m : zero; }
     }
 
     public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
     public static Vector3 Cross(Vector3 a, Vector3 b) =>
         new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
     public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-    public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-    public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
+    public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
     public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
     public static Vector3 Min(Vector3 a, Vector3 b) =>
         new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
@@ -158,14 +97,12 @@ namespace UnityEngine
     public bool Equals(Vector3 other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z);
     public override bool Equals(object other) => other is Vector3 v && Equals(v);
     public override int GetHashCode() => x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
-    public override string ToString() => ToString("F2");
-    public string ToString(string format) =>
-        "(" + x.ToString(format, CultureInfo.InvariantCulture) + ", " + y.ToString(format, CultureInfo.InvariantCulture) +
-        ", " + z.ToString(format, CultureInfo.InvariantCulture) + ")";
+    public override string ToString() =>
+        string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
   }
 
   [Serializable]
-  public struct Vector4 : IEquatable<Vector4>
+  public struct Vector4
   {
     public float x;
     public float y;
@@ -173,32 +110,11 @@ namespace UnityEngine
     public float w;
 
     public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-    public Vector4(float x, float y, float z) : this(x, y, z, 0f) { }
     public Vector4(float x, float y) : this(x, y, 0f, 0f) { }
 
     public static Vector4 zero => new Vector4(0f, 0f, 0f, 0f);
 
-    public float sqrMagnitude => x * x + y * y + z * z + w * w;
-    public float magnitude => (float)Math.Sqrt(sqrMagnitude);
-
-    public static Vector4 operator +(Vector4 a, Vector4 b) => new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w);
-    public static Vector4 operator -(Vector4 a, Vector4 b) => new Vector4(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w);
-    public static Vector4 operator *(Vector4 a, float d) => new Vector4(a.x * d, a.y * d, a.z * d, a.w * d);
-    public static Vector4 operator /(Vector4 a, float d) => new Vector4(a.x / d, a.y / d, a.z / d, a.w / d);
-    public static bool operator ==(Vector4 a, Vector4 b) => (a - b).sqrMagnitude < 1e-10f;
-    public static bool operator !=(Vector4 a, Vector4 b) => !(a == b);
-
-    public static implicit operator Vector4(Vector3 v) => new Vector4(v.x, v.y, v.z, 0f);
-    public static implicit operator Vector3(Vector4 v) => new Vector3(v.x, v.y, v.z);
     public static implicit operator Vector4(Vector2 v) => new Vector4(v.x, v.y, 0f, 0f);
-    public static implicit operator Vector2(Vector4 v) => new Vector2(v.x, v.y);
-
-    public bool Equals(Vector4 o) => x.Equals(o.x) && y.Equals(o.y) && z.Equals(o.z) && w.Equals(o.w);
-    public override bool Equals(object other) => other is Vector4 v && Equals(v);
-    public override int GetHashCode() =>
-        x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
-    public override string ToString() =>
-        string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
   }
 
   [Serializable]
@@ -210,19 +126,11 @@ namespace UnityEngine
     public Vector2Int(int x, int y) { this.x = x; this.y = y; }
 
     public static Vector2Int zero => new Vector2Int(0, 0);
-    public static Vector2Int one => new Vector2Int(1, 1);
 
-    public float magnitude => (float)Math.Sqrt(sqrMagnitude);
     public int sqrMagnitude => x * x + y * y;
 
     public static Vector2Int operator +(Vector2Int a, Vector2Int b) => new Vector2Int(a.x + b.x, a.y + b.y);
     public static Vector2Int operator -(Vector2Int a, Vector2Int b) => new Vector2Int(a.x - b.x, a.y - b.y);
-    public static Vector2Int operator -(Vector2Int a) => new Vector2Int(-a.x, -a.y);
-    public static Vector2Int operator *(Vector2Int a, int d) => new Vector2Int(a.x * d, a.y * d);
-    public static bool operator ==(Vector2Int a, Vector2Int b) => a.x == b.x && a.y == b.y;
-    public static bool operator !=(Vector2Int a, Vector2Int b) => !(a == b);
-
-    public static implicit operator Vector2(Vector2Int v) => new Vector2(v.x, v.y);
 
     public bool Equals(Vector2Int other) => x == other.x && y == other.y;
     public override bool Equals(object other) => other is Vector2Int v && Equals(v);
