@@ -91,8 +91,7 @@ namespace Google.Maps {
     [SerializeField]
     private CacheOptions _CacheOptions = new CacheOptions();
 
-    [Tooltip("The host of the tile service.")]
-    public string VectorTileApiHostName = "vectortile.googleapis.com";
+    private const string VectorTileApiHostName = "vectortile.googleapis.com";
 
     private Projection _Projection;
     private IRequestFactory RequestFactory = new WwwRequestFactory();
@@ -241,7 +240,7 @@ namespace Google.Maps {
 
       GameObjectLoader = new GameObjectLoader();
       TileManager = new TileManager(this, clock, tileRequestOptions, featureCache, terrainCache,
-          GameObjectLoader, Events.MapEvents, MapAttribution, ObjectCreationFrameBudget);
+          GameObjectLoader, Events, MapAttribution, ObjectCreationFrameBudget);
       GameObjectLoader.Initialize(this, StaticBatching, EnableIntersections, EnableRoadLattice,
           EnableTerrain, EnableMercatorTiles, Events, Projection, GameObjectManager,
           roadLatticeManager, renderOrderManager, FinalizerRegister, MetadataOptions, TileManager);

@@ -10,8 +10,6 @@ namespace Google.Maps
         /// </summary>
         public enum ReportBadPointStatus
         {
-            Success,
-            Failure
         }
     }
 }

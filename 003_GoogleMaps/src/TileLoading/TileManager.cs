@@ -47,7 +47,7 @@ namespace Google.Maps.TileLoading
     private readonly ITileCache<TerrainTile> TerrainCache;
     private readonly IGameObjectLoader GameObjectLoader;
     private readonly MapEvents MapEvents;
-    private readonly MapFeatureEvents MapFeatureEvents = new MapFeatureEvents();
+    private readonly MapFeatureEvents MapFeatureEvents;
     private readonly IAttribution Attribution;
 
     /// <summary>
@@ -60,7 +60,7 @@ namespace Google.Maps.TileLoading
     /// <param name="terrainCache">The terrain tile cache; unused, and may be null, unless the
     /// request options enable terrain.</param>
     /// <param name="gameObjectLoader">Creates and destroys the GameObjects of the tiles.</param>
-    /// <param name="mapEvents">The events of map loads.</param>
+    /// <param name="events">The events of map loads and of the tiles' map features.</param>
     /// <param name="attribution">Collects the data providers of the loaded tiles.</param>
     /// <param name="maxActiveTiles">How many tiles may create or destroy GameObjects at once.</param>
     public TileManager(
@@ -70,7 +70,7 @@ namespace Google.Maps.TileLoading
         TileCache<MapTile> featureCache,
         ITileCache<TerrainTile> terrainCache,
         IGameObjectLoader gameObjectLoader,
-        MapEvents mapEvents,
+        Events events,
         IAttribution attribution,
         int maxActiveTiles)
     {
@@ -80,7 +80,8 @@ namespace Google.Maps.TileLoading
       this.FeatureCache = featureCache;
       this.TerrainCache = terrainCache;
       this.GameObjectLoader = gameObjectLoader;
-      this.MapEvents = mapEvents;
+      this.MapEvents = events.MapEvents;
+      this.MapFeatureEvents = events.MapFeatureEvents;
       this.Attribution = attribution;
       this.GameObjectQueue = new TilePriorityQueue(maxActiveTiles);
     }

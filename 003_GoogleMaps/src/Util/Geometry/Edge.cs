@@ -42,10 +42,5 @@ namespace Google.Maps.Util.Geometry
                     ^ EqualityComparer<T>.Default.GetHashCode(Head);
             }
         }
-
-        public override string ToString()
-        {
-            return string.Format("{0}->{1}", Tail, Head);
-        }
     }
 }
