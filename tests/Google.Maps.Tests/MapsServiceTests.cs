@@ -77,6 +77,10 @@ namespace Google.Maps.Tests {
       Assert.Equal("building", building.GetComponent<ExtrudedStructureComponent>().MapFeature.MapFeatureMetadata.PlaceId);
       Assert.NotNull(building.GetComponent<MeshFilter>().sharedMesh);
       Assert.NotEmpty(building.GetComponent<MeshRenderer>().sharedMaterials);
+      Vector3[] vertices = building.GetComponent<MeshFilter>().sharedMesh.vertices;
+      Assert.Equal((vertices.Max(v => v.x) - vertices.Min(v => v.x)) * 160 / 512, vertices.Max(v => v.y), 2);
+      Assert.All(service.GameObjectManager.GameObjectsForTile(Coord),
+          kv => Assert.NotEmpty(kv.Value.GetComponent<MeshFilter>().sharedMesh.vertices));
       string url = Server.Urls.Single();
       Assert.StartsWith("https://vectortile.googleapis.com/v1/featuretiles/@65492,43588,17z?key=key", url);
       Assert.Contains("enableModeledVolumes=0", url);
@@ -133,8 +137,10 @@ namespace Google.Maps.Tests {
         Response = new Google.Maps.Rpc.Status { Message = "API key not valid." }.ToByteArray()
       };
 
+      var watch = System.Diagnostics.Stopwatch.StartNew();
       Load(service);
 
+      Assert.True(watch.Elapsed.TotalSeconds < 1);
       Assert.Equal(new[] { "start", "progress 1", "loaded 1" }, events);
       Assert.Equal(2, errors.Count);
       Assert.Equal(2, Server.Urls.Count);
@@ -220,6 +226,10 @@ namespace Google.Maps.Tests {
       Assert.True(offset.magnitude > 100);
       Assert.True((before + offset - road.transform.position).magnitude < 0.01f);
       Assert.True((service.Projection.FromLatLngToVector3(roadLatLng) - road.transform.position).magnitude < 0.01f);
+      service.UnloadUnused(TimeSpan.Zero);
+      Assert.True(StandInHost.RunUntil(() => road == null, 100));
+      Load(service, 200);
+      Assert.True((service.Projection.FromLatLngToVector3(roadLatLng) - ObjectOf(service, "road-n").transform.position).magnitude < 0.01f);
     }
 
     [Fact]
@@ -232,7 +242,7 @@ namespace Google.Maps.Tests {
       RoadLattice modified = null;
       service.Events.RoadLatticeEvents.DidModify.AddListener(args => modified = args.RoadLattice);
 
-      Load(service);
+      Load(service, 200);
 
       Assert.Same(service.RoadLattice, modified);
       List<RoadLatticeNode> ends = service.RoadLattice.Nodes.Where(node => node.Neighbors.Count() == 1).ToList();
@@ -241,6 +251,7 @@ namespace Google.Maps.Tests {
       List<RoadLatticeNode> path = RoadLattice.FindPath(start, ends[1], 100);
       Assert.Equal(new[] { ends[0], ends[1] }, new[] { path.First(), path.Last() });
       Assert.Contains(path, node => node.Neighbors.Count() == 3);
+      Assert.Throws<RoadLattice.NoPathException>(() => RoadLattice.FindPath(start, ends[1], 1));
       IntersectionComponent crossing = service.GetComponentsInChildren<IntersectionComponent>().Single();
       Assert.Equal(3, crossing.MapFeature.Shape.Arms.Count);
     }
@@ -257,6 +268,12 @@ namespace Google.Maps.Tests {
       GameObject building = ObjectOf(service, "building");
       Assert.True(building.activeSelf);
       Assert.Equal(50, building.transform.position.y, 2);
+      Func<TileCoord, int, float> height = (tile, column) => {
+        GameObject go = service.GameObjectManager.GameObjectsForTile(tile).Single(kv => kv.Key == "TERRAIN_" + tile).Value;
+        TerrainData data = go.GetComponent<UnityEngine.Terrain>().terrainData;
+        return go.transform.position.y + (data.GetHeights(column, 16, 1, 1)[0, 0] * data.size.y);
+      };
+      Assert.Equal(height(Coord, 32), height(new TileCoord(Coord.X + 1, Coord.Y, 17), 0), 2);
     }
 
     [Fact]
@@ -366,6 +383,11 @@ namespace Google.Maps.Tests {
       MuskClearcut metrics = logsService.GetLoggedMetrics();
       Assert.Equal(1, metrics.SessionInformation.Single().TilesLoadedFromNetworkCount);
       Assert.True(metrics.FeatureUsage.RoadLatticeEnabled);
+      Assert.Single(metrics.SessionInformation.Single().NetworkLoadTimeMs);
+      RoadLatticeNode node = service.RoadLattice.Nodes.First();
+      RoadLattice.FindPath(node, node, 10);
+      Assert.Single(metrics.FeatureUsage.FindPathInvocations);
+      Assert.True(StandInHost.RunUntil(() => new FileInfo(Path.Combine(CacheDir, "metrics.dat")).Length > 0, 100));
       Assert.Empty(sender.Requests);
       clock.Running = true;
       Assert.True(StandInHost.RunUntil(() => sender.Requests.Count > 0, 100));
@@ -384,6 +406,8 @@ namespace Google.Maps.Tests {
         s.MaxBasemapSortingOrder = 60;
         s.NonBasemapSortingOrder = 100;
         s.StaticBatching = true;
+        s.EnableRoadLattice = true;
+        s.EnableIntersections = true;
       });
       service.Events.SegmentEvents.WillCreate.AddListener(
           args => args.StaticBatchingPolicy = StaticBatchingPolicyType.DoNotBatch);
@@ -394,6 +418,7 @@ namespace Google.Maps.Tests {
       int road = ObjectOf(service, "road-n").GetComponent<MeshRenderer>().sortingOrder;
       Assert.InRange(region, 10, 59);
       Assert.InRange(road, region + 1, 59);
+      Assert.InRange(service.GetComponentsInChildren<IntersectionComponent>().Single().GetComponent<MeshRenderer>().sortingOrder, road + 1, 59);
       Assert.Equal(100, ObjectOf(service, "building").GetComponent<MeshRenderer>().sortingOrder);
       Assert.True(ObjectOf(service, "building").GetComponent<MeshRenderer>().isPartOfStaticBatch);
       Assert.False(ObjectOf(service, "road-n").GetComponent<MeshRenderer>().isPartOfStaticBatch);
@@ -553,16 +578,22 @@ namespace Google.Maps.Tests {
           var grid = new Vt.TerrainTile.Types.FirstDerivativeElevationGrid { AltitudeMultiplier = 0.5f };
           for (int row = 0; row < 33; row++) {
             grid.Rows.Add(new Vt.TerrainTile.Types.FirstDerivativeElevationGrid.Types.Row {
-                AltitudeDiffs = { Enumerable.Range(0, 33).Select(i => row == 0 && i == 0 ? 100 : 0) } });
+                AltitudeDiffs = { Enumerable.Range(0, 33).Select(i => row == 0 && i == 0 ? Ground(url) : 0) } });
           }
           tile = new Vt.TerrainTile { FirstDerivative = grid };
         } else if (url.Contains(string.Format("/@{0},{1},17z", Coord.X, Coord.Y))) {
           tile = Features();
+        } else if (url.Contains(string.Format("/@{0},{1},17z", Coord.X + 1, Coord.Y))) {
+          tile = new FeatureTile { VersionId = "v1", Features = {
+              Feature("road-x", FeatureType.Road, geometry => geometry.Lines.Add(Line(0, 2048, 1024, 0))) } };
         } else {
           tile = new FeatureTile { VersionId = "v1" };
         }
         return new Response { ResponseCode = 200, Response = tile.ToByteArray() };
       }
+
+      private static int Ground(string url) =>
+          url.Contains(string.Format("/@{0},{1},17z", Coord.X + 1, Coord.Y)) ? 120 : 100;
 
       private static FeatureTile Features() {
         var tile = new FeatureTile { VersionId = "v1" };
@@ -578,7 +609,7 @@ namespace Google.Maps.Tests {
         tile.Features.Add(Feature("river", FeatureType.Water, geometry => geometry.Lines.Add(Line(3072, 512, 512, 512))));
         tile.Features.Add(Feature("road-n", FeatureType.Road, geometry => geometry.Lines.Add(Line(2048, 2048, 0, -1024))));
         tile.Features.Add(Feature("road-w", FeatureType.Road, geometry => geometry.Lines.Add(Line(2048, 2048, -1024, 0))));
-        tile.Features.Add(Feature("road-e", FeatureType.Road, geometry => geometry.Lines.Add(Line(2048, 2048, 1024, 0))));
+        tile.Features.Add(Feature("road-e", FeatureType.Road, geometry => geometry.Lines.Add(Line(2048, 2048, 2048, 0))));
         return tile;
       }
 
