@@ -150,6 +150,24 @@ namespace Google.Maps.Tests {
     }
 
     [Fact]
+    public void AnUnsupportedClientVersionIsNotRetriedAndStopsEveryLaterRequest() {
+      MapsService service = Start();
+      var errors = new List<MapLoadErrorArgs>();
+      service.Events.MapEvents.LoadError.AddListener(errors.Add);
+      Server.Answer = url => new Response {
+        ResponseCode = 403, Error = "HTTP/1.1 403 Forbidden",
+        Response = new Google.Maps.Rpc.Status { Message = ProtoTileProducer.UnsupportedClientVersionMessage }.ToByteArray()
+      };
+
+      Load(service);
+      Load(service, 200);
+
+      Assert.Single(Server.Urls);
+      Assert.Equal(ErrorArgs.DetailedErrorEnum.UnsupportedClientVersion, errors.Single().DetailedErrorCode);
+      Assert.False(errors[0].Retry);
+    }
+
+    [Fact]
     public void MapLoaderWithMixedZoomLoadsCoarserTilesFurtherOutAndActivatesOnlyTheCovering() {
       MapsService service = Start();
       var camera = new GameObject("Camera");
