@@ -313,6 +313,27 @@ namespace Google.Maps.Tests {
     }
 
     [Fact]
+    public void AnExpiredTileIsAskedForWithItsVersionAndAnUnchangedReplyKeepsItsContent() {
+      Server.Answer = url => {
+        Response response = MemoryServer.Tile(url);
+        response.ResponseHeaders = new Dictionary<string, string> { { "cache-control", "max-age=0" } };
+        return response;
+      };
+      MapsService service = Start();
+      Load(service);
+      GameObject building = ObjectOf(service, "building");
+      service.UnloadUnused(TimeSpan.Zero);
+      Assert.True(StandInHost.RunUntil(() => building == null, 100));
+      Server.Answer = url => new Response { ResponseCode = 200, Response = new FeatureTile {
+          VersionId = "v1", Status = FeatureTile.Types.Status.OkDataUnchanged }.ToByteArray() };
+
+      Load(service);
+
+      Assert.Contains("clientTileVersionId=v1", Server.Urls.Last());
+      Assert.NotNull(ObjectOf(service, "building"));
+    }
+
+    [Fact]
     public void MetadataRegisterGivesTheFeatureOfACreatedObject() {
       var register = new GameObject("Register").AddComponent<MetadataRegister>();
       MapsService service = Start(s => {
@@ -590,7 +611,7 @@ namespace Google.Maps.Tests {
       public RequestBase createPostRequest(string url, byte[] postData, Dictionary<string, string> headers,
           int timeoutSeconds) => throw new NotSupportedException();
 
-      private static Response Tile(string url) {
+      public static Response Tile(string url) {
         IMessage tile;
         if (url.Contains("/terraintiles/")) {
           var grid = new Vt.TerrainTile.Types.FirstDerivativeElevationGrid { AltitudeMultiplier = 0.5f };
