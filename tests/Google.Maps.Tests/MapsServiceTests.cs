@@ -13,6 +13,7 @@ using Google.Maps.Feature.Style.Attachment;
 using Google.Maps.Loading;
 using Google.Maps.Logging;
 using Google.Maps.Proto;
+using Google.Maps.Terrain;
 using Google.Maps.TileLoading;
 using Google.Maps.Unity;
 using Google.Maps.Unity.Attribution;
@@ -277,9 +278,22 @@ namespace Google.Maps.Tests {
     [Fact]
     public void TerrainIsMadeFromTheServersHeightsWithBuildingsOnIt() {
       MapsService service = Start(s => s.EnableTerrain = true);
+      var raised = new List<string>();
+      TerrainEvents events = service.Events.TerrainEvents;
+      events.WillCreate.AddListener(args => {
+        raised.Add("WillCreate");
+        args.Style = new TerrainStyle.Builder(args.Style) { TerrainLayers = { new TerrainLayer() } }.Build();
+      });
+      events.DidCreate.AddListener(args => raised.Add("DidCreate"));
+      events.WillCreateFeatureMaskTexture.AddListener(args => raised.Add("WillCreateFeatureMaskTexture"));
+      events.FeatureMaskPreRender.AddListener(args => raised.Add("FeatureMaskPreRender"));
+      events.AlphaMapsNeedPaint.AddListener(args => raised.Add("AlphaMapsNeedPaint"));
+      events.DidPaint.AddListener(args => raised.Add("DidPaint"));
 
       Load(service);
 
+      Assert.Equal(new[] { "WillCreate", "DidCreate", "WillCreateFeatureMaskTexture", "FeatureMaskPreRender",
+          "AlphaMapsNeedPaint", "DidPaint" }, raised.Where((name, i) => raised.IndexOf(name) == i));
       Assert.Contains(Server.Urls, url => url.Contains("/v1/terraintiles/@65492,43588,17z"));
       GameObject terrain = ObjectOf(service, "TERRAIN_" + Coord);
       Assert.NotNull(terrain.GetComponent<UnityEngine.Terrain>().terrainData);
