@@ -300,7 +300,7 @@ namespace UnityEngine
     internal Transform Parent;
     internal readonly List<Transform> Children = new List<Transform>();
     private Vector3 LocalPosition;
-    private Quaternion LocalRotation = Quaternion.identity;
+    internal Quaternion LocalRotation = Quaternion.identity;
     private Vector3 LocalScale = Vector3.one;
 
     public Transform parent

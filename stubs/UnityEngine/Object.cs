@@ -1,7 +1,8 @@
-// Stand-in for the Unity engine API: Object (the base of everything the engine owns), HideFlags.
+// Stand-in for the Unity engine API: Object (the base of everything the engine owns, Instantiate), HideFlags.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -71,6 +72,53 @@ namespace UnityEngine
           StandInHost.SendMessage(so, "OnDestroy");
         }
       }
+    }
+
+    /// <summary>
+    /// A copy of the GameObject, with no parent: copies of its components (their fields copied) and of its
+    /// children, recursively. The copy is active if the original is; its scripts wake once it is whole.
+    /// </summary>
+    public static GameObject Instantiate(GameObject original)
+    {
+      GameObject copy = Copy(original);
+      copy.name = original.name + "(Clone)";
+      copy.SetActive(original.activeSelf);
+      return copy;
+    }
+
+    private static GameObject Copy(GameObject original)
+    {
+      var copy = new GameObject(original.name);
+      copy.SetActive(false);
+      copy.layer = original.layer;
+      copy.transform.localPosition = original.transform.localPosition;
+      copy.transform.LocalRotation = original.transform.LocalRotation;
+      copy.transform.localScale = original.transform.localScale;
+      foreach (var component in original.Components.Where(c => !(c is Transform)).ToArray())
+      {
+        Component clone = copy.AddComponent(component.GetType());
+        for (Type type = component.GetType();
+            type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component);
+            type = type.BaseType)
+        {
+          foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic
+              | BindingFlags.DeclaredOnly))
+          {
+            field.SetValue(clone, field.GetValue(component));
+          }
+        }
+        if (component is Behaviour behaviour)
+        {
+          ((Behaviour)clone).enabled = behaviour.enabled;
+        }
+      }
+      foreach (var child in original.transform.Children.ToArray())
+      {
+        GameObject childCopy = Copy(child.gameObject);
+        childCopy.transform.SetParent(copy.transform, false);
+        childCopy.SetActive(child.gameObject.activeSelf);
+      }
+      return copy;
     }
 
     public static void DontDestroyOnLoad(Object target)

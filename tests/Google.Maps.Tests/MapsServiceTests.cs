@@ -121,6 +121,31 @@ namespace Google.Maps.Tests {
     }
 
     [Fact]
+    public void APrefabOnAStructureStyleStandsInPlaceOfTheMeshScaledToTheBoundingBox() {
+      MapsService service = Start();
+      var prefab = new GameObject("Prefab");
+      new GameObject("Roof").transform.SetParent(prefab.transform, false);
+      GameObject handedOver = null;
+      service.Events.ExtrudedStructureEvents.WillCreate.AddListener(
+          args => args.Style = new ExtrudedStructureStyle.Builder(args.Style) { Prefab = prefab }.Build());
+      service.Events.ExtrudedStructureEvents.DidCreate.AddListener(args => handedOver = args.GameObject);
+
+      Load(service);
+
+      GameObject building = ObjectOf(service, "building");
+      Assert.Same(handedOver, building);
+      Assert.NotSame(prefab, building);
+      Assert.EndsWith("(building)", building.name);
+      Assert.Equal("Roof", building.transform.Cast<Transform>().Single().name);
+      Assert.Null(building.GetComponent<MeshFilter>());
+      Bounds box = building.GetComponent<ExtrudedStructureComponent>().MapFeature.Shape.BoundingBox;
+      Assert.Equal(new Vector3(box.center.x, box.min.y, box.center.z), building.transform.localPosition);
+      Assert.Equal(box.size, building.transform.localScale);
+      Assert.Equal(box.size.x * 160 / 512, box.size.y, 2);
+      Assert.NotEmpty(ObjectOf(service, "model").GetComponent<MeshFilter>().sharedMesh.vertices);
+    }
+
+    [Fact]
     public void LoadEventsFireAndAServerErrorIsRetriedAsTheListenerSays() {
       MapsService service = Start();
       var events = new List<string>();

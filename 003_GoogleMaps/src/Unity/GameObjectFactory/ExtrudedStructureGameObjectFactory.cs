@@ -46,17 +46,26 @@ namespace Google.Maps.Unity.GameObjectFactory {
         return null;
       }
 
-      GameObject gameObject = PreviewUtils.CreatePreviewableGameObject();
-      gameObject.name = structure.GameObjectName();
-
       // The style from the event args is used from here on, since listeners may have replaced it.
-      GameObjectStyleApplicator.SetLayer(gameObject, eventArgs.Style);
-      ExtrudedAreaFactory.BuildMeshForGameObject(
-        gameObject, structure.Shape, eventArgs.Style, structure, minBaseHeight);
+      GameObject gameObject;
+      if (eventArgs.Style.Prefab != null) {
+        // A copy of the prefab stands in place of the mesh: its base centre on the bounding box's
+        // base centre, scaled to the box, so that a unit-sized prefab fills it.
+        gameObject = Object.Instantiate(eventArgs.Style.Prefab);
+        var box = structure.Shape.BoundingBox;
+        gameObject.transform.localPosition = new Vector3(box.center.x, box.min.y, box.center.z) + offset;
+        gameObject.transform.localScale = box.size;
+      } else {
+        gameObject = PreviewUtils.CreatePreviewableGameObject();
+        ExtrudedAreaFactory.BuildMeshForGameObject(
+          gameObject, structure.Shape, eventArgs.Style, structure, minBaseHeight);
 
-      // The mesh is relative to the shape origin; the terrain offset lifts it onto the ground.
-      var origin = structure.Shape.Origin;
-      gameObject.transform.localPosition = new Vector3(origin.x, 0, origin.y) + offset;
+        // The mesh is relative to the shape origin; the terrain offset lifts it onto the ground.
+        var origin = structure.Shape.Origin;
+        gameObject.transform.localPosition = new Vector3(origin.x, 0, origin.y) + offset;
+      }
+      gameObject.name = structure.GameObjectName();
+      GameObjectStyleApplicator.SetLayer(gameObject, eventArgs.Style);
       gameObject.transform.SetParent(root.transform, false);
       gameObject.transform.SetParent(parent.transform, true);
 
