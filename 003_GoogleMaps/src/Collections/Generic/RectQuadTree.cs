@@ -236,14 +236,14 @@ namespace Google.Maps.Collections.Generic {
         throw new System.InvalidOperationException(
             "Tried subdividing a minimum-size quadrant.");
       }
-      // Halves each bound separately to avoid int overflow on the full int range; the xor term
-      // rounds up when exactly one bound is odd. Example: xMin 0, xMax 5 gives 2 + 0 + 1 = 3.
+      // Halves each bound separately to avoid int overflow on the full int range; the or term
+      // rounds up when either bound is odd. Example: xMin 0, xMax 5 gives 2 + 0 + 1 = 3.
       int midpointX =
-          (parentRect.xMax / 2) + (parentRect.xMin / 2) +
-          ((parentRect.xMax ^ parentRect.xMin) & 1);
+          (parentRect.xMax >> 1) + (parentRect.xMin >> 1) +
+          ((parentRect.xMax | parentRect.xMin) & 1);
       int midpointY =
-          (parentRect.yMax / 2) + (parentRect.yMin / 2) +
-          ((parentRect.yMax ^ parentRect.yMin) & 1);
+          (parentRect.yMax >> 1) + (parentRect.yMin >> 1) +
+          ((parentRect.yMax | parentRect.yMin) & 1);
 
       // Subdivide the node into 4 evenly sized nodes, and copy elements into any
       // that they overlap.
