@@ -271,7 +271,8 @@ namespace Google.Maps.Collections.Generic.Tree
         private bool TryRemove(AVLTreeNode node)
         {
             // Nodes created by another tree are refused by checking which tree owns them.
-            if (node == null || node.Tree != this)
+            if (node == null || node.Tree != this
+                || (node.Parent == null ? Root != node : node.Parent.Left != node && node.Parent.Right != node))
             {
                 return false;
             }
@@ -609,8 +610,13 @@ namespace Google.Maps.Collections.Generic.Tree
                 return node.Left;
             }
 
-            // On equal heights the right child is returned.
-            return node.Left.Height > node.Right.Height ? node.Left : node.Right;
+            if (node.Left.Height != node.Right.Height)
+            {
+                return node.Left.Height > node.Right.Height ? node.Left : node.Right;
+            }
+
+            // On equal heights the child on the same side as this node under its parent is returned.
+            return node.Parent != null && node.Parent.Left == node ? node.Left : node.Right;
         }
 
         /// <summary>
