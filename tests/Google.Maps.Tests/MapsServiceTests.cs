@@ -158,6 +158,8 @@ namespace Google.Maps.Tests {
         args.Retry = errors.Count == 1;
         args.DelaySeconds = 0;
       });
+      // A listener that was never added is removed, as a script's OnDisable may do; the one above stays.
+      service.Events.MapEvents.LoadError.RemoveListener(args => { });
       Server.Answer = url => new Response {
         ResponseCode = 403, Error = "HTTP/1.1 403 Forbidden",
         Response = new Google.Maps.Rpc.Status { Message = "API key not valid." }.ToByteArray()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Google.Maps.Feature;
 using Google.Maps.Unity.Intersections;
@@ -388,6 +389,11 @@ namespace Google.Maps.Event
         private int NonPersistentListenerCount = 0;
 
         /// <summary>
+        /// The non-persistent listeners added through this type.
+        /// </summary>
+        private readonly List<UnityAction<T>> NonPersistentListeners = new List<UnityAction<T>>();
+
+        /// <summary>
         /// Creates a new instance of ListenerCountingUnityEvent{T0}.
         /// </summary>
         public ListenerCountingUnityEvent() : base()
@@ -406,6 +412,7 @@ namespace Google.Maps.Event
             // when the call goes through this type; adding through a UnityEvent<T> reference is
             // not counted.
             base.AddListener(call);
+            NonPersistentListeners.Add(call);
             NonPersistentListenerCount++;
         }
 
@@ -417,9 +424,8 @@ namespace Google.Maps.Event
         public void RemoveListener(UnityAction<T> call)
         {
             base.RemoveListener(call);
-            // Decrements on every call, whether or not call was registered, so each removal must
-            // pair with an earlier AddListener made through this type.
-            NonPersistentListenerCount--;
+            // Decrements only by the matching listeners that were added through this type.
+            NonPersistentListenerCount -= NonPersistentListeners.RemoveAll(c => c == call);
         }
 
         /// <summary>
