@@ -107,6 +107,10 @@ namespace Google.Maps.Feature.Shape {
 
       for (int i = 0; i < vertices.Count; i++) {
         int nextVertex = i + 1;
+        // Breaks that close empty loops (repeated or zero breaks) are skipped.
+        while (VertexBreaks[currentBreakIndex] < nextVertex) {
+          currentBreakIndex += 1;
+        }
         // Wraps the last vertex of each loop back to its first. For breaks [3,5], the links are
         // 0→1, 1→2, 2→0, 3→4, 4→3.
         if (VertexBreaks[currentBreakIndex] == (nextVertex)) {
@@ -146,13 +150,13 @@ namespace Google.Maps.Feature.Shape {
     /// Create an empty area.
     /// </summary>
     public static Area Empty() {
-      // The constructor adds the closing break, so VertexBreaks is [0] and IsEmpty returns false
-      // for this area.
+      // The constructor adds the closing break, so VertexBreaks is [0]; IsEmpty ignores breaks
+      // and returns true for this area.
       return new Area(new Vector2[0], new int[0], new int[0], 0, true);
     }
 
     public bool IsEmpty() {
-      return Vertices.Length == 0 && VertexBreaks.Length == 0 && Triangles.Length == 0;
+      return Vertices.Length == 0 && Triangles.Length == 0;
     }
 
     /// <summary>
@@ -285,13 +289,23 @@ namespace Google.Maps.Feature.Shape {
 
     public override int GetHashCode() {
       unchecked {
-        // This hashes array references, not contents, so two areas that are equal by Equals
-        // usually get different hash codes. They are unreliable as dictionary keys.
-        var hashCode = (Vertices != null ? Vertices.GetHashCode() : 0);
-        hashCode = (hashCode * 397) ^ (VertexBreaks != null ? VertexBreaks.GetHashCode() : 0);
-        hashCode = (hashCode * 397) ^ (Triangles != null ? Triangles.GetHashCode() : 0);
+        // Vertices are hashed by count only, since Equals compares them with a custom comparer;
+        // breaks and triangles are hashed by content.
+        var hashCode = (Vertices != null ? Vertices.Length : 0);
+        hashCode = (hashCode * 397) ^ (VertexBreaks != null ? HashInts(VertexBreaks) : 0);
+        hashCode = (hashCode * 397) ^ (Triangles != null ? HashInts(Triangles) : 0);
         hashCode = (hashCode * 397) ^ ZOrder;
         return hashCode;
+      }
+    }
+
+    private static int HashInts(int[] values) {
+      unchecked {
+        int hash = values.Length;
+        foreach (var value in values) {
+          hash = hash * 31 + value;
+        }
+        return hash;
       }
     }
 
