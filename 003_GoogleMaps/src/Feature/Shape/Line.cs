@@ -131,9 +131,10 @@ namespace Google.Maps.Feature.Shape {
 
     internal Line Clone() {
       var copiedVertices = (Vector2[])Vertices.Clone();
-      // The copy goes through the public constructor, so IntVertices is reset to zeros and the
-      // boundary flags are recomputed from the copied vertices.
-      return new Line(copiedVertices, ZOrder);
+      // The copy keeps the integer coordinates and the boundary flags of this line.
+      var copy = new Line(copiedVertices, (Vector2Int[])IntVertices.Clone(), ZOrder);
+      VertexOnTileBoundary.CopyTo(copy.VertexOnTileBoundary, 0);
+      return copy;
     }
   }
 }
