@@ -75,6 +75,10 @@ namespace Google.Maps.Feature.Style.Attachment {
 
     void OnDisable() {
       onEnableComplete = false;
+      foreach (SettingsChangeListener listener in settingsChangeListeners) {
+        listener.UpdateSettingsReference(null);
+      }
+      settingsChangeListeners.Clear();
       mapsService.RefreshEditTimePreview();
     }
 
