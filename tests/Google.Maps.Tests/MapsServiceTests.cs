@@ -431,12 +431,19 @@ namespace Google.Maps.Tests {
       CultureInfo.CurrentUICulture = new CultureInfo("de");
       try {
         MapsService service = Start();
-        Load(service);
+        Load(service, 200);
         StandInHost.Step();
 
         string expected = "Kartendaten ©" + DateTime.UtcNow.Year + " Test data";
         Assert.Equal(expected, Attributions.All.Text);
         Assert.Contains(Resources.FindObjectsOfTypeAll<UnityEngine.UI.Text>(), text => text.text == expected);
+        // The tile east of Coord has the same provider; once only Coord is covered and the other tiles are
+        // unloaded, Coord still names it.
+        service.MakeMapLoadRegion().AddCircle(Vector3.zero, 10).ActivateTileCovering(new MixedZoomOptions(17, 10, 10));
+        service.UnloadUnused(TimeSpan.Zero);
+        var east = new TileCoord(Coord.X + 1, Coord.Y, 17);
+        Assert.True(StandInHost.RunUntil(() => service.GameObjectManager.GameObjectsForTile(east) == null, 100));
+        Assert.False(StandInHost.RunUntil(() => Attributions.All.Text != expected, 10));
         service.enabled = false;
         Assert.DoesNotContain("Test data", Attributions.All.Text);
       } finally {
@@ -664,8 +671,8 @@ namespace Google.Maps.Tests {
         } else if (url.Contains(string.Format("/@{0},{1},17z", Coord.X, Coord.Y))) {
           tile = Features();
         } else if (url.Contains(string.Format("/@{0},{1},17z", Coord.X + 1, Coord.Y))) {
-          tile = new FeatureTile { VersionId = "v1", Features = {
-              Feature("road-x", FeatureType.Road, geometry => geometry.Lines.Add(Line(0, 2048, 1024, 0))) } };
+          tile = new FeatureTile { VersionId = "v1", Providers = { new ProviderInfo { Description = "Test data" } },
+              Features = { Feature("road-x", FeatureType.Road, geometry => geometry.Lines.Add(Line(0, 2048, 1024, 0))) } };
         } else {
           tile = new FeatureTile { VersionId = "v1" };
         }

@@ -87,9 +87,13 @@ namespace Google
                     /// </summary>
                     public void SetVisibleProvidersFromCoords(IList<TileCoord> coords)
                     {
-                        // Counts are rebuilt from scratch, so every listed tile's Visible flag is
-                        // reset before it is shown again.
+                        // Counts are rebuilt from scratch, so every tile's Visible flag is reset
+                        // and only listed tiles are shown again.
                         ProviderCounts.Clear();
+
+                        foreach (var key in new List<TileCoord>(TileInfoMap.Keys)) {
+                            TileInfoMap[key] = new TileAttributionInfo(TileInfoMap[key].Providers);
+                        }
 
                         for (int i = 0; i < coords.Count; ++i) {
                             // Defensively initialized visibility to false
