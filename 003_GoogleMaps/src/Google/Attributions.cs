@@ -233,7 +233,9 @@ namespace Google
                         var toRemove = attribution as Attribution;
                         if (toRemove != null) {
                             toRemove.Changed -= OnChanged;
-                            Tracked.Remove(toRemove);
+                            if (Tracked.Remove(toRemove)) {
+                                OnChanged();
+                            }
                         }
                     }
 
