@@ -128,10 +128,10 @@ namespace Google.Maps.TileLoading {
         try {
           var stream = new MemoryStream();
           block.Serialize(stream);
-          byte[] bytes = stream.GetBuffer();
+          byte[] bytes = stream.ToArray();
 
           Directory.CreateDirectory(BasePath);
-          using (var file = File.OpenWrite(filePath)) {
+          using (var file = File.Create(filePath)) {
             file.Write(bytes, 0, bytes.Length);
           }
         } catch (System.Exception) {
