@@ -636,7 +636,8 @@ namespace Google.Maps.Tests {
 
     /// <summary>
     /// Answers feature and terrain tile requests: <see cref="Coord"/> holds one feature of each
-    /// kind and three roads meeting at its centre, other tiles are empty; the ground is 50 m high.
+    /// kind and three roads meeting at its centre, besides a wall with two points and a road with no
+    /// geometry, which are left out; other tiles are empty; the ground is 50 m high.
     /// </summary>
     private sealed class MemoryServer : IRequestFactory {
       public readonly List<string> Urls = new List<string>();
@@ -687,6 +688,10 @@ namespace Google.Maps.Tests {
         tile.Providers.Add(new ProviderInfo { Description = "Test data" });
         tile.Features.Add(Feature("building", FeatureType.Structure, geometry => geometry.ExtrudedAreas.Add(
             new Vt.ExtrudedArea { Area = Square(512, 512), MinZ = 0, MaxZ = 160 })));
+        tile.Features.Add(Feature("wall", FeatureType.Structure, geometry => geometry.Areas.Add(new Vt.Area {
+            Type = Vt.Area.Types.Type.TriangleFan,
+            VertexOffsets = new Vertex2DList { XOffsets = { 3072, 256 }, YOffsets = { 3072, 0 } } })));
+        tile.Features.Add(new Vt.Feature { PlaceId = "path", Type = FeatureType.Road });
         var volume = new Vt.ModeledVolume { VertexOffsets = new Vertex3DList {
             XOffsets = { 1536, 256, -256, 256 }, YOffsets = { 512, 0, 256, 0 }, ZOffsets = { 0, 0, 0, 160 } } };
         volume.Strips.Add(new Vt.ModeledVolume.Types.TriangleStrip { VertexIndices = { 0, 1, 2, 3 } });

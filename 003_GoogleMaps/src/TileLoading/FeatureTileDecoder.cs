@@ -206,6 +206,8 @@ namespace Google.Maps.TileLoading
                 areaList[i] =
                     DecodeAreaFromVectorTileArea(feature.Geometry.Areas[i], mapTile.TileScale, out bool _);
             }
+            // Parts that cannot be decoded (fewer than three points, or an unknown type) are left out.
+            areaList = Array.FindAll(areaList, part => part != null);
             // The z-order of the first polygon is applied to the whole combined area.
             int zOrder = feature.Geometry.Areas[0].ZOrder;
             var area = Area.CombineAreas(areaList, zOrder, true);
@@ -214,7 +216,8 @@ namespace Google.Maps.TileLoading
 
         private static void DecodeSegment(VectorTile.V1.Feature feature, MapTile mapTile)
         {
-            // Segments do not check for a null Geometry, unlike the other decoders.
+            // Segments without geometry are skipped, like in the other decoders.
+            if (feature.Geometry == null) return;
             var lines = feature.Geometry.Lines;
             if (lines == null || lines.Count == 0) return;
             var lineGroup = DecodeSegmentishLineGroup(feature, mapTile);
@@ -515,7 +518,11 @@ namespace Google.Maps.TileLoading
                     return null;
             }
             // BuildAreaFromTriangleFan and BuildAreaFromTriangleStrip return null for fewer than
-            // three points, and this call would then throw.
+            // three points, and that null is passed on to the caller.
+            if (decodedArea == null)
+            {
+                return null;
+            }
             decodedArea.RescaleCoordinates(tileScale);
             return decodedArea;
         }
