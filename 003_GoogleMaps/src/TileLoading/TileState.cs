@@ -294,7 +294,8 @@ namespace Google.Maps.TileLoading
         this.PriorityToken = this.TileManager.GameObjectQueue.Add(this.Coord);
         try
         {
-          while (this.Action == ActionEnum.Load && !this.PriorityToken.IsActive())
+          while (this.Action == ActionEnum.Load && this.PriorityToken != null &&
+              !this.PriorityToken.IsActive())
           {
             // Wait until the priority token is active.
             yield return null;
@@ -302,7 +303,7 @@ namespace Google.Maps.TileLoading
 
           // Disable can release the token while this loop waits; the null check in the finally
           // block below keeps it from being released twice.
-          if (this.Action != ActionEnum.Load)
+          if (this.Action != ActionEnum.Load || this.PriorityToken == null)
           {
             // If the tile was disabled or changed while waiting its cost has to be
             // subtracted without processing the event.
@@ -390,13 +391,14 @@ namespace Google.Maps.TileLoading
       this.PriorityToken = this.TileManager.GameObjectQueue.AddLast(this.Coord);
       try
       {
-        while (this.Action == ActionEnum.Unload && !this.PriorityToken.IsActive())
+        while (this.Action == ActionEnum.Unload && this.PriorityToken != null &&
+            !this.PriorityToken.IsActive())
         {
           // Wait until the priority token is active.
           yield return null;
         }
 
-        if (this.Action != ActionEnum.Unload)
+        if (this.Action != ActionEnum.Unload || this.PriorityToken == null)
         {
           // If the tile was disabled or changed while waiting its cost has to be
           // subtracted without processing the event.
