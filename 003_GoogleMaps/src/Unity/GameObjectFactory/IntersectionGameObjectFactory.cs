@@ -157,7 +157,7 @@ namespace Google.Maps.Unity.GameObjectFactory
         // with one neighbour would make neighbors[1] throw.
         after = before;
         var neighbors = new List<RoadLatticeNode>(before.Neighbors);
-        before = neighbors[0] == after ? neighbors[1] : neighbors[0];
+        before = neighbors[0] == root ? neighbors[1] : neighbors[0];
         coord = after.GlobalCoordinate;
       }
 
