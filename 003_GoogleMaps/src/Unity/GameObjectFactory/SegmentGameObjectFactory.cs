@@ -77,9 +77,9 @@ namespace Google.Maps.Unity.GameObjectFactory
             StaticBatcher.Add(gameObject);
           }
 
-          // DidCreate receives the style originally passed in, not the one a listener may have set
+          // DidCreate receives the style actually applied, including one a listener may have set
           // on the WillCreate args.
-          var didCreateArgs = new DidCreateSegmentArgs(segment, style, gameObject);
+          var didCreateArgs = new DidCreateSegmentArgs(segment, willCreateArgs.Style, gameObject);
           Events.DidCreate.Invoke(didCreateArgs);
           return gameObject;
         }
