@@ -87,7 +87,8 @@ namespace Google.Maps.Unity
       var mesh = GenerateMesh(shape, style, style.Width);
       meshFilter.mesh = mesh;
       // The finalizer destroys the generated mesh together with the GameObject. The border mesh
-      // made below is not registered here.
+      // made below is registered with this object too, since only this object's finalizers run when
+      // the tile is unloaded.
       FinalizerRegister.RegisterFinalizer(gameObject, () => PreviewUtils.Destroy(mesh));
 
       var meshRenderer = gameObject.AddComponent<MeshRenderer>();
@@ -118,7 +119,9 @@ namespace Google.Maps.Unity
         // The border extends BorderWidth beyond each side. For example, a width of 6 with a border
         // of 1 gives an 8 m mesh drawn under the road.
         var borderWidth = style.Width + 2 * style.BorderWidth;
-        borderMeshFilter.mesh = GenerateMesh(shape, style, borderWidth);
+        var borderMesh = GenerateMesh(shape, style, borderWidth);
+        borderMeshFilter.mesh = borderMesh;
+        FinalizerRegister.RegisterFinalizer(gameObject, () => PreviewUtils.Destroy(borderMesh));
 
         var borderMeshRenderer = border.AddComponent<MeshRenderer>();
         borderMeshRenderer.sharedMaterials = new[] { style.BorderMaterial };
