@@ -281,6 +281,14 @@ namespace Google.Maps.Tests
             Assert.Contains(new Vector2Int(2, 4), path);
             Assert.Null(AStar<Vector2Int>.FindPath(5, start, goal, grid(4), distance));
             Assert.Null(AStar<Vector2Int>.FindPath(100, start, goal, grid(-1), distance));
+
+            // Going through 1 makes 2 cheaper while it waits to be searched, and 2 then leads on to
+            // the cheapest route.
+            var weights = new Dictionary<(int, int), float> {
+                { (0, 1), 2 }, { (0, 2), 5 }, { (0, 3), 5 }, { (1, 2), 1 }, { (1, 3), 3 }, { (2, 3), 1 } };
+            AStar<int>.Metric weight = (a, b) => weights.GetValueOrDefault((Math.Min(a, b), Math.Max(a, b)));
+            AStar<int>.GetNeighbors linked = node => Enumerable.Range(0, 4).Where(other => weight(node, other) > 0);
+            Assert.Equal(new[] { 0, 1, 2, 3 }, AStar<int>.FindPath(10, 0, 3, linked, weight, (a, b) => 0));
         }
     }
 }

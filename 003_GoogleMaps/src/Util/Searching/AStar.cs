@@ -123,9 +123,18 @@ namespace Google.Maps.Util.Searching
                     }
                     else
                     {
-                        // The priority changes while the node sits in the heap; the heap is not
-                        // re-sifted here, so its position may be out of date.
+                        // The priority changes while the node sits in the heap, so the heap is
+                        // drained and refilled to restore its order.
                         costToGoal[neighbor] = newCost + heuristic(neighbor, goal);
+                        var pending = new List<TN>(frontier.Count);
+                        while (frontier.Count > 0)
+                        {
+                            pending.Add(frontier.Pop());
+                        }
+                        foreach (var node in pending)
+                        {
+                            frontier.Push(node);
+                        }
                     }
 
                     path[neighbor] = current;
