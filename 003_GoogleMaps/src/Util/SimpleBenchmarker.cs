@@ -24,8 +24,7 @@ namespace Google.Maps.Util
 
         public float ElapsedInterval()
         {
-            // Divides by 1000, so the value is in seconds even though the name and the log text
-            // say ms.
+            // Divides by 1000, so the value is in seconds even though the name says ms.
             float ms = Stopwatch.ElapsedMilliseconds / 1000.0f;
             // Each read restarts the interval, so repeated calls time back-to-back stretches.
             ResetInterval();
@@ -35,7 +34,7 @@ namespace Google.Maps.Util
         public void LogTime(string prefix)
         {
             float ms = ElapsedInterval();
-            Debug.LogFormat("{0}: {1}ms", prefix, ms);
+            Debug.LogFormat("{0}: {1}ms", prefix, ms * 1000.0f);
         }
     }
 }
