@@ -22,7 +22,7 @@ namespace Google.Maps.Util
     /// </summary>
     public WorkQueue()
     {
-      new Thread(Run).Start();
+      new Thread(Run) { IsBackground = true }.Start();
     }
 
     public delegate void Delegate();
