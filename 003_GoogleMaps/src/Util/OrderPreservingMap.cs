@@ -131,9 +131,9 @@ namespace Google.Maps.Util
         // can update.
         if (!Map.ContainsKey(x) && !TryExtendImage(x, ref Root, CodomainMin, CodomainMax))
         {
-            var maxes = new List<int>(Map.Keys);
-            maxes.Add(x);
-            Populate(maxes);
+            var keys = new List<int>(Map.Keys);
+            keys.Add(x);
+            Populate(keys);
             return false;
         }
         return true;

@@ -24,17 +24,17 @@ namespace Google.Maps.Util
 
         public float ElapsedInterval()
         {
-            // Divides by 1000, so the value is in seconds even though the name says ms.
-            float ms = Stopwatch.ElapsedMilliseconds / 1000.0f;
+            // Divides by 1000, so the value is in seconds.
+            float seconds = Stopwatch.ElapsedMilliseconds / 1000.0f;
             // Each read restarts the interval, so repeated calls time back-to-back stretches.
             ResetInterval();
-            return ms;
+            return seconds;
         }
 
         public void LogTime(string prefix)
         {
-            float ms = ElapsedInterval();
-            Debug.LogFormat("{0}: {1}ms", prefix, ms * 1000.0f);
+            float seconds = ElapsedInterval();
+            Debug.LogFormat("{0}: {1}ms", prefix, seconds * 1000.0f);
         }
     }
 }

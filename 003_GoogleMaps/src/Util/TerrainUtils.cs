@@ -106,32 +106,32 @@ namespace Google.Maps.Util
             {
                 for (int j = startY; j < endY; j += 1)
                 {
-                    float primaryAlt, primaryT;
+                    float altDelta, primaryT;
                     switch (direction)
                     {
                         case AdjacentDirection.Left:
                             // The gap is measured from this tile's current edge value, so this
                             // must run before that edge is overwritten below.
-                            primaryAlt = neighborEdgeAltitudes[j] - altitudes[j, 0];
+                            altDelta = neighborEdgeAltitudes[j] - altitudes[j, 0];
                             primaryT = i / (float)blendAltitudeCount;
                             break;
                         case AdjacentDirection.Top:
-                            primaryAlt = neighborEdgeAltitudes[i] - altitudes[resolution - 1, i];
+                            altDelta = neighborEdgeAltitudes[i] - altitudes[resolution - 1, i];
                             primaryT = (resolution - 1 - j) / (float)blendAltitudeCount;
                             break;
                         case AdjacentDirection.Right:
-                            primaryAlt = neighborEdgeAltitudes[j] - altitudes[j, resolution - 1];
+                            altDelta = neighborEdgeAltitudes[j] - altitudes[j, resolution - 1];
                             primaryT = (resolution - 1 - i) / (float)blendAltitudeCount;
                             break;
                         default:
-                            primaryAlt = neighborEdgeAltitudes[i] - altitudes[0, i];
+                            altDelta = neighborEdgeAltitudes[i] - altitudes[0, i];
                             primaryT = j / (float)blendAltitudeCount;
                             break;
                     }
 
                     // Lerp clamps t to 0..1, so points further in than blendAltitudeCount are left
                     // as they are.
-                    altitudes[j, i] += Mathf.Lerp(primaryAlt, 0.0f, primaryT);
+                    altitudes[j, i] += Mathf.Lerp(altDelta, 0.0f, primaryT);
                 }
             }
 
@@ -480,7 +480,7 @@ namespace Google.Maps.Util
             // Heights are normalized to 0..1, and the xz grid spacing is size / (resolution - 1).
             int resolution = unityTerrain.terrainData.heightmapResolution;
             float unitLen = unityTerrain.terrainData.size.x / (resolution - 1);
-            Vector3 ortho = unityTerrain.GetPosition();
+            Vector3 terrainPosition = unityTerrain.GetPosition();
 
             // Going to terrain-local space assumes the terrain transform has no rotation or scale
             // that would change the grid mapping.
@@ -513,7 +513,7 @@ namespace Google.Maps.Util
             {
                 // Turns the normalized sample into a world height using the terrain's vertical
                 // size and its y position.
-                float worldHeight = sampleHeight * unityTerrain.terrainData.size.y + ortho.y;
+                float worldHeight = sampleHeight * unityTerrain.terrainData.size.y + terrainPosition.y;
                 minHeight = Mathf.Min(worldHeight, minHeight);
                 maxHeight = Mathf.Max(worldHeight, maxHeight);
             }

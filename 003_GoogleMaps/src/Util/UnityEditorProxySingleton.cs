@@ -22,13 +22,13 @@ namespace Google.Maps.Util
                 return new UnityEditorProxyStub();
             }
 
-            System.Type proxySingleton = googleEditorAssembly.GetType("Google.Maps.UnityEditorProxyFactory");
-            if (proxySingleton == null)
+            System.Type proxyFactoryType = googleEditorAssembly.GetType("Google.Maps.UnityEditorProxyFactory");
+            if (proxyFactoryType == null)
             {
                 return new UnityEditorProxyStub();
             }
 
-            MethodInfo getInstanceMethod = proxySingleton.GetMethod("GetInstance");
+            MethodInfo getInstanceMethod = proxyFactoryType.GetMethod("GetInstance");
             if (getInstanceMethod == null)
             {
                 return new UnityEditorProxyStub();
