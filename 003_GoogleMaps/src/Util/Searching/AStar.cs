@@ -15,11 +15,11 @@ namespace Google.Maps.Util.Searching
 
         private class HeapMetric<T> : IComparer<T>
         {
-            private readonly Dictionary<T, float> CostToGoal;
+            private readonly Dictionary<T, float> EstimatedTotalCost;
 
-            public HeapMetric(Dictionary<T, float> costToGoal)
+            public HeapMetric(Dictionary<T, float> estimatedTotalCost)
             {
-                CostToGoal = costToGoal;
+                EstimatedTotalCost = estimatedTotalCost;
             }
 
             public int Compare(T x, T y)
@@ -27,7 +27,7 @@ namespace Google.Maps.Util.Searching
                 try
                 {
                     // Nodes with no cost entry compare as equal rather than throwing.
-                    return CostToGoal[x].CompareTo(CostToGoal[y]);
+                    return EstimatedTotalCost[x].CompareTo(EstimatedTotalCost[y]);
                 }
                 catch (KeyNotFoundException)
                 {
@@ -51,19 +51,19 @@ namespace Google.Maps.Util.Searching
 
             var explored = new HashSet<TN>();
             var frontierSet = new HashSet<TN>();
-            var path = new Dictionary<TN, TN>();
+            var parents = new Dictionary<TN, TN>();
 
             var costSoFar = new Dictionary<TN, float>();
-            var costToGoal = new Dictionary<TN, float>();
+            var estimatedTotalCost = new Dictionary<TN, float>();
 
-            // The heap orders by costToGoal, so that entry must be written before Push. 255 is
-            // only a starting capacity.
-            var frontier = new MinHeap<TN>(255, new HeapMetric<TN>(costToGoal));
+            // The heap orders by estimatedTotalCost, so that entry must be written before Push. 255
+            // is only a starting capacity.
+            var frontier = new MinHeap<TN>(255, new HeapMetric<TN>(estimatedTotalCost));
             frontier.Push(start);
             frontierSet.Add(start);
 
             costSoFar[start] = 0;
-            costToGoal[start] = metric(start, goal);
+            estimatedTotalCost[start] = metric(start, goal);
 
             bool found = false;
 
@@ -112,7 +112,7 @@ namespace Google.Maps.Util.Searching
                     {
                         frontierSet.Add(neighbor);
 
-                        costToGoal[neighbor] = newCost + heuristic(neighbor, goal);
+                        estimatedTotalCost[neighbor] = newCost + heuristic(neighbor, goal);
                         frontier.Push(neighbor);
                     }
                     else if (costSoFar[neighbor] < newCost)
@@ -125,7 +125,7 @@ namespace Google.Maps.Util.Searching
                     {
                         // The priority changes while the node sits in the heap, so the heap is
                         // drained and refilled to restore its order.
-                        costToGoal[neighbor] = newCost + heuristic(neighbor, goal);
+                        estimatedTotalCost[neighbor] = newCost + heuristic(neighbor, goal);
                         var pending = new List<TN>(frontier.Count);
                         while (frontier.Count > 0)
                         {
@@ -137,7 +137,7 @@ namespace Google.Maps.Util.Searching
                         }
                     }
 
-                    path[neighbor] = current;
+                    parents[neighbor] = current;
                     costSoFar[neighbor] = newCost;
                 }
             }
@@ -154,7 +154,7 @@ namespace Google.Maps.Util.Searching
             // Each node's parent was reached first, so following parents always ends at start.
             while (!at.Equals(start))
             {
-                at = path[at];
+                at = parents[at];
                 reversed.Add(at);
             }
             reversed.Reverse();
