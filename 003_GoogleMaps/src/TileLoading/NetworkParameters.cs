@@ -77,10 +77,10 @@ namespace Google.Maps.TileLoading {
               "getPackageInfo", Application.identifier, 64);
 
           var signaturesArray = packageInfo.Get<AndroidJavaObject[]>("signatures");
-          var certificateAsJavaObj = signaturesArray[0].Call<byte[]>("toByteArray");
+          var certificateBytes = signaturesArray[0].Call<byte[]>("toByteArray");
 
           // Compute SHA1 sum and convert to hex.
-          var certHash = new System.Security.Cryptography.SHA1CryptoServiceProvider().ComputeHash(certificateAsJavaObj);
+          var certHash = new System.Security.Cryptography.SHA1CryptoServiceProvider().ComputeHash(certificateBytes);
           var builder = new StringBuilder(certHash.Length * 2);
           foreach (var b in certHash) {
             builder.AppendFormat("{0:X2}", b);

@@ -238,16 +238,16 @@ namespace Google.Maps.TileLoading
 				return null;
 			}
 
-			var headers = cacheControlString.Split(',');
-			foreach (string header in headers)
+			var directives = cacheControlString.Split(',');
+			foreach (string directive in directives)
 			{
-				var assignmentIdx = header.IndexOf('=');
+				var assignmentIdx = directive.IndexOf('=');
 				if (assignmentIdx < 0)
 				{
 					continue;
 				}
-				var headerKey = header.Substring(0, assignmentIdx).Trim();
-				if (!headerKey.ToLower().Equals("max-age"))
+				var directiveName = directive.Substring(0, assignmentIdx).Trim();
+				if (!directiveName.ToLower().Equals("max-age"))
 				{
 					continue;
 				}
@@ -255,7 +255,7 @@ namespace Google.Maps.TileLoading
 				{
 					// The value after '=' is parsed as given, so "max-age=3600" yields a TTL of
 					// one hour; a value that does not parse moves on to the next directive.
-					var seconds = float.Parse(header.Substring(assignmentIdx + 1));
+					var seconds = float.Parse(directive.Substring(assignmentIdx + 1));
 					return TimeSpan.FromSeconds(seconds);
 				}
 				catch (FormatException)

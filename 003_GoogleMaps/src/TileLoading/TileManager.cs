@@ -254,7 +254,7 @@ namespace Google.Maps.TileLoading
     /// <summary>
     /// Returns true if the tile has reached the stage, or is not loading and so will not.
     /// </summary>
-    internal bool HasReachedState(TileCoord coord, TileState.GameObjectLoadingStageEnum stage)
+    internal bool HasReachedStage(TileCoord coord, TileState.GameObjectLoadingStageEnum stage)
     {
       return !this.LoadingTiles.Contains(coord) || this.TileStates[coord].GameObjectLoadingStage >= stage;
     }

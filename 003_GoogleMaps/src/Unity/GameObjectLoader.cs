@@ -625,7 +625,7 @@ namespace Google.Maps.Unity
 
     private bool DependenciesFulfilled(TileCoord coord) {
       foreach (TileCoord dependencyCoord in GetTerrainDependencies(coord)) {
-        if (!TileManager.HasReachedState(
+        if (!TileManager.HasReachedStage(
             dependencyCoord, TileState.GameObjectLoadingStageEnum.GeometryLoaded)) {
             return false;
         }
