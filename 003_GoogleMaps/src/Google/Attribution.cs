@@ -64,10 +64,10 @@ namespace Google
                         set
                         {
                             // Changed fires only when the value actually flips.
-                            var flag = _IsActive != value;
+                            var valueChanged = _IsActive != value;
 
                             _IsActive = value;
-                            MaybeInvokeChanged(flag);
+                            MaybeInvokeChanged(valueChanged);
                         }
                     }
 

@@ -49,20 +49,20 @@ namespace Google.Maps.Logging
 
 			// Check for previously queued logs (if the app closed suddenly during caching), and if there are
 			// any, schedule sending them relative to the previously saved log time.
-			DateTime savedNextLogTime;
+			DateTime lastSaveTimeUtc;
 			// A null result means nothing was saved, so a fresh batch is built; otherwise the
 			// saved batch is kept and sent later.
-			LoggedMetrics = DiskLogSaver.Load(out savedNextLogTime);
+			LoggedMetrics = DiskLogSaver.Load(out lastSaveTimeUtc);
 			if (LoggedMetrics == null)
 			{
 				LoggedMetrics = BuildMuskClearcut();
 			}
-			else if (savedNextLogTime < Clock.Now())
+			else if (lastSaveTimeUtc < Clock.Now())
 			{
 				// Only a saved time already in the past is pushed forward one interval; a future
 				// saved time leaves NextLogTime null, so the send loop computes a new time from
 				// the seed.
-				NextLogTime = savedNextLogTime + LoggingInterval;
+				NextLogTime = lastSaveTimeUtc + LoggingInterval;
 			}
 		}
 
@@ -466,8 +466,8 @@ namespace Google.Maps.Logging
 			// Ticks / 10000 gives milliseconds. The time's Kind is not checked, so local times are
 			// measured as if they were UTC.
 			DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-			long seconds = (time - epoch).Ticks / 10000;
-			return seconds;
+			long milliseconds = (time - epoch).Ticks / 10000;
+			return milliseconds;
 		}
 
 		// (1) Get utcNow ticks

@@ -96,10 +96,10 @@ namespace Google.Maps.Collections.Generic {
     public bool Remove(TKey key) {
       bool keyAlreadyExists = KeyToElementMapping.ContainsKey(key);
       if (keyAlreadyExists) {
-        var existingElemenet = KeyToElementMapping[key];
+        var existingNode = KeyToElementMapping[key];
         KeyToElementMapping.Remove(key);
         // Removing by node avoids a linear search of the list.
-        InsertionOrderList.Remove(existingElemenet);
+        InsertionOrderList.Remove(existingNode);
       }
       return keyAlreadyExists;
     }

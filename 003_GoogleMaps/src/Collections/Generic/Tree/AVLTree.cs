@@ -311,31 +311,31 @@ namespace Google.Maps.Collections.Generic.Tree
             {
                 //  The node has two children, so it is replaced by its in-order successor, which is detached from
                 //  its current location first.
-                var newHeap = (AVLTreeNode) node.Successor();
+                var successor = (AVLTreeNode) node.Successor();
 
                 // The successor is the leftmost node of the right subtree, so it has no left
                 // child. This recursive call therefore takes a single-child branch and goes only
                 // one level deep.
-                Remove(newHeap);
+                Remove(successor);
                 // The successor takes the removed node's slot and parent. Its children are read
                 // from node after the detach, because detaching can change node.Right.
-                ReplaceNode(node, newHeap);
+                ReplaceNode(node, successor);
 
                 if (node.Left != null)
                 {
-                    newHeap.Left = node.Left;
-                    newHeap.Left.Parent = newHeap;
+                    successor.Left = node.Left;
+                    successor.Left.Parent = successor;
                 }
 
                 if (node.Right != null)
                 {
-                    newHeap.Right = node.Right;
-                    newHeap.Right.Parent = newHeap;
+                    successor.Right = node.Right;
+                    successor.Right.Parent = successor;
                 }
 
                 // Only the successor's height is recomputed here. The recursive Remove already
                 // walked heights from the successor's old parent up to the root.
-                UpdateHeight(newHeap);
+                UpdateHeight(successor);
             }
         }
 
