@@ -390,7 +390,7 @@ namespace Google.Maps.Feature.Shape {
     public List<EdgeSequence> GenerateBoundaryEdges() {
       var edgeSequenceListBuilder = new EdgeSequenceListBuilder();
 
-      int loopToNotTerminateIndex = 0;
+      int currentBreakIndex = 0;
       int startOfCurrentLoop = 0;
 
       for (int i = 0; i < Vertices.Length; i++) {
@@ -399,10 +399,10 @@ namespace Google.Maps.Feature.Shape {
 
         // A loop's first vertex is appended again at its end, so each loop is returned as a closed
         // polyline, e.g. [a,b,c,a].
-        if (VertexBreaks[loopToNotTerminateIndex] == i+1) {
+        if (VertexBreaks[currentBreakIndex] == i+1) {
           edgeSequenceListBuilder.AddVertex(Vertices[startOfCurrentLoop] + Origin);
           edgeSequenceListBuilder.TerminateSequence();
-          loopToNotTerminateIndex += 1;
+          currentBreakIndex += 1;
           startOfCurrentLoop = i + 1;
         }
 
@@ -414,7 +414,7 @@ namespace Google.Maps.Feature.Shape {
     public List<EdgeSequence> GenerateExternalBoundaryEdges() {
       var edgeSequenceListBuilder = new EdgeSequenceListBuilder();
 
-      int loopToNotTerminateIndex = 0;
+      int currentBreakIndex = 0;
       int startOfCurrentLoop = 0;
 
       for (int i = 0; i < Vertices.Length; i++) {
@@ -427,7 +427,7 @@ namespace Google.Maps.Feature.Shape {
           edgeSequenceListBuilder.TerminateSequence();
         }
 
-        if (VertexBreaks[loopToNotTerminateIndex] == i+1) {
+        if (VertexBreaks[currentBreakIndex] == i+1) {
           // A loop is closed back to its start only if its last edge is external. Otherwise the
           // run ends at the last vertex.
           if (ExternalEdges[i]) {
@@ -435,7 +435,7 @@ namespace Google.Maps.Feature.Shape {
           }
           edgeSequenceListBuilder.TerminateSequence();
           startOfCurrentLoop = i + 1;
-          loopToNotTerminateIndex += 1;
+          currentBreakIndex += 1;
         }
 
       }

@@ -41,9 +41,9 @@ namespace Google.Maps.Feature.Shape {
         minVertex.y += MinZ;
         maxVertex.y += MaxZ;
 
-        var area = new Bounds(minVertex, Vector3.zero);
-        area.Encapsulate(maxVertex);
-        return area;
+        var bounds = new Bounds(minVertex, Vector3.zero);
+        bounds.Encapsulate(maxVertex);
+        return bounds;
       }
 
       // Ideally, this should be a copy constructor for Extrusion, but copying is too complex without
@@ -238,10 +238,10 @@ namespace Google.Maps.Feature.Shape {
     private ExtrudedArea CloneHelper(ICollection<Extrusion> extrusions, bool hasServerHeight, bool overhangs) {
       // recenter is false and the origin is copied, so the clone sits where this shape sits. The
       // overhangs argument is not used; the clone takes this shape's Overhangs.
-      var newExtrusion = new ExtrudedArea(extrusions, hasServerHeight, Overhangs, false);
-      newExtrusion.TranslateOrigin(Origin);
+      var clone = new ExtrudedArea(extrusions, hasServerHeight, Overhangs, false);
+      clone.TranslateOrigin(Origin);
 
-      return newExtrusion;
+      return clone;
     }
   }
 }

@@ -149,13 +149,13 @@ namespace Google.Maps.Feature.Shape
 #pragma warning disable MAPS_0008
             // Shift amount: zoom 12 shifts by 6, which multiplies by 64, and zoom 18 shifts by 0.
             // The Max call stops the shift from going negative.
-            int l = Mathf.Max(MinMercatorZoom, MaxMercatorZoom - mercatorZoom);
+            int shift = Mathf.Max(MinMercatorZoom, MaxMercatorZoom - mercatorZoom);
 #pragma warning restore MAPS_0008
             // The shift can overflow int when the product is large; for example, X 4096*4096 at
             // zoom 12 shifted by 6 is about 1.07e9, still in range.
             return new Vector2Int(
-                mercatorCoordinates.x << l,
-                mercatorCoordinates.y << l);
+                mercatorCoordinates.x << shift,
+                mercatorCoordinates.y << shift);
         }
 
         /// <summary>
