@@ -104,29 +104,29 @@ namespace Google.Maps.Unity
                 }
 
                 // Add the roof vertices, tracking their bounds for the uvs.
-                int startWallVertex = MeshBuilder.GetVertexCount();
+                int startRoofVertex = MeshBuilder.GetVertexCount();
                 // A default Bounds contains the zero point, so the size in the last two UV
                 // components covers the zero point as well as the roof.
-                var wallBounds = new Bounds();
+                var roofBounds = new Bounds();
                 foreach (Vector3 vertex in vertices)
                 {
                   MeshBuilder.AddVertex(vertex);
-                  wallBounds.Encapsulate(vertex);
+                  roofBounds.Encapsulate(vertex);
                 }
 
                 var worldPos = new Vector3(shape.Origin.x, 0, shape.Origin.y);
-                foreach (var fladVertex in vertices)
+                foreach (var roofVertex in vertices)
                 {
                     // The roof vertices are offset by the area's origin before they go to the UV
                     // space, because CreateUvSpace3D uses a world-space anchor.
-                    var relativeCoords = uvSpace3D.UvForVertex(fladVertex + worldPos);
+                    var relativeCoords = uvSpace3D.UvForVertex(roofVertex + worldPos);
 
                     MeshBuilder.AddUV(
                         new Vector4(
                             relativeCoords.x,
                             relativeCoords.y,
-                            wallBounds.size.x,
-                            wallBounds.size.z),
+                            roofBounds.size.x,
+                            roofBounds.size.z),
                         0);
                 }
 
@@ -134,9 +134,9 @@ namespace Google.Maps.Unity
                 for (int i = 0; i < extrusion.FootPrint.Triangles.Length; i += 3)
                 {
                     MeshBuilder.AddTriangle(
-                      startWallVertex + extrusion.FootPrint.Triangles[i + 2],
-                      startWallVertex + extrusion.FootPrint.Triangles[i + 1],
-                      startWallVertex + extrusion.FootPrint.Triangles[i],
+                      startRoofVertex + extrusion.FootPrint.Triangles[i + 2],
+                      startRoofVertex + extrusion.FootPrint.Triangles[i + 1],
+                      startRoofVertex + extrusion.FootPrint.Triangles[i],
                       roofSubmeshIndex);
                 }
 

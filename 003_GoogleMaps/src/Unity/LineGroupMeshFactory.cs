@@ -192,8 +192,8 @@ namespace Google.Maps.Unity
       // The fan starts at v0 and walks three points around a half circle centred on the line end.
       // Each new triangle joins v1, the previous rim point and the new point.
       int lastIndex = v0;
-      var perpLastDirection = (uvSpace.roadWidth / 2.0f);
-      Vector3 pyramid = Quaternion.AngleAxis(-90.0f, Vector3.up) * uvSpace.forward * perpLastDirection;
+      var halfRoadWidth = (uvSpace.roadWidth / 2.0f);
+      Vector3 pyramid = Quaternion.AngleAxis(-90.0f, Vector3.up) * uvSpace.forward * halfRoadWidth;
       for (int curStep = 0; curStep < NumEndcapVertices; ++curStep)
       {
         // With three cap vertices the steps fall at 45, 90 and 135 degrees. Together with the two
@@ -205,7 +205,7 @@ namespace Google.Maps.Unity
         meshBuilder.AddVertex(vertex + offset);
         // UV x is shifted by half the width, so the cap's right edge maps to 0 and its left edge
         // to the road width. This matches the road strip's u range of 0 to width.
-        float uvX = perpLastDirection + Vector3.Dot(rotatedPyramid, uvSpace.right);
+        float uvX = halfRoadWidth + Vector3.Dot(rotatedPyramid, uvSpace.right);
         float uvY = uvSpace.yOffset + Vector3.Dot(rotatedPyramid, uvSpace.forward);
         meshBuilder.AddUV(new Vector2(uvX, uvY));
         meshBuilder.AddTriangle(v1, lastIndex, meshBuilder.GetVertexCount() - 1);

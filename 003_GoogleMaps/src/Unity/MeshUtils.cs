@@ -97,12 +97,12 @@ namespace Google.Maps.Unity {
       var newVertices = Arrays.Concat<Vector3>(targetMesh.vertices, transformedSourceVertices);
 
       // Combine UV's of both meshes.      
-      var newUVs = new System.Collections.Generic.List<Vector4>();
+      var sourceUVs = new System.Collections.Generic.List<Vector4>();
       var targetUVs = new System.Collections.Generic.List<Vector4>();
       // Only UV channel 0 is carried over; the combined mesh drops any other channels.
-      sourceMesh.GetUVs(0, newUVs);
+      sourceMesh.GetUVs(0, sourceUVs);
       targetMesh.GetUVs(0, targetUVs);
-      targetUVs.AddRange(newUVs);
+      targetUVs.AddRange(sourceUVs);
 
       // Combine normals.
       var newNormals = Arrays.Concat<Vector3>(targetMesh.normals, sourceMesh.normals);

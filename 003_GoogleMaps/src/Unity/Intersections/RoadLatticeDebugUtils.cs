@@ -20,7 +20,7 @@ namespace Google.Maps.Unity.Intersections {
       var mb = MeshBuilder.WithOneSubMesh();
       // Segments are split into child objects of at most 1000 lines each, so that no single mesh
       // grows too large; 2500 segments give three children.
-      for (int mesh = 0; mesh < segments.Count; mesh += maxPerMesh) {
+      for (int firstSegment = 0; firstSegment < segments.Count; firstSegment += maxPerMesh) {
         mb.Clear();
         var meshGameObject = new GameObject();
         meshGameObject.name = "Sublattice";
@@ -29,7 +29,7 @@ namespace Google.Maps.Unity.Intersections {
         var meshFilter = meshGameObject.AddComponent<MeshFilter>();
 
         mb.Clear();
-        for (int i = mesh; i < segments.Count && i < mesh + maxPerMesh; i++) {
+        for (int i = firstSegment; i < segments.Count && i < firstSegment + maxPerMesh; i++) {
           var start = segments[i].Start;
           var end = segments[i].End;
           var midpoint = (start + end) / 2f;
