@@ -112,8 +112,8 @@ namespace MapServer
                 for (int column = 0; column <= cells; column++)
                 {
                     var (lat, lng) = TileGeometry.FromUnits(
-                        ((double)tile.X + (double)column / cells) * TileGeometry.Extent,
-                        ((double)tile.Y + (double)row / cells) * TileGeometry.Extent, tile.Zoom);
+                        (tile.X + (double)column / cells) * TileGeometry.Extent,
+                        (tile.Y + (double)row / cells) * TileGeometry.Extent, tile.Zoom);
                     double metres = Input.Elevation == null ? 0 : Input.Elevation.At(lat, lng);
                     long altitude = (long)Math.Round(metres * 100 / precision);
                     diffs.AltitudeDiffs.Add((int)(altitude - last));
