@@ -79,9 +79,7 @@ namespace Google.Maps.Feature {
         where T : MapFeatureMetadata {
       // An "as" cast returns null on a type mismatch rather than throwing, so callers of the typed
       // Metadata properties must allow for null.
-      T metadata = MapFeatureMetadata as T;
-
-      return metadata;
+      return MapFeatureMetadata as T;
     }
   }
 }

@@ -47,10 +47,9 @@ namespace Google.Maps.Impressions {
       RequestHeaders = new Dictionary<string, string>(NetworkParameters.PlatformRequestHeaders);
       RequestHeaders["Content-Type"] = "application/x-protobuf";
 
-      RealtimeClock realtimeClock = new RealtimeClock(false);
       PresentedImpressions = new PresentedImpressions(
           Path.Combine(Application.persistentDataPath, "impressions.dat"), 
-          realtimeClock);
+          new RealtimeClock(false));
       
       // Loading and periodic saving run off the main thread. Reports that arrive before loading
       // finishes are held in WaitingImpressions.
@@ -218,11 +217,9 @@ namespace Google.Maps.Impressions {
             .AddQueryParameter("key", ApiKey)
             .Build();
         
-        var request = RetryingRequest.CreatePostRequest(url, impressionsRequest.ToByteArray(),
-            RequestHeaders);
-        
         // The next batch waits until this request has finished.
-        yield return request;
+        yield return RetryingRequest.CreatePostRequest(url, impressionsRequest.ToByteArray(),
+            RequestHeaders);
       }
     }
   }

@@ -400,7 +400,7 @@ namespace Google.Maps.Logging
 			Google.Maps.VectorTile.V1.ClientInfo clientInfo = ClientInfoUtils.GetClientInfo();
 
 			MuskClearcut.Types.Platform platform = (MuskClearcut.Types.Platform)clientInfo.Platform;
-			MuskClearcut muskLogEvent = new MuskClearcut
+			return new MuskClearcut
 			{
 				PseudonymousId = clientInfo.UserId,
 				ApplicationId = clientInfo.ApplicationId,
@@ -411,7 +411,6 @@ namespace Google.Maps.Logging
 				DeviceModel = clientInfo.DeviceModel,
 				FeatureUsage = new FeatureUsage()
 			};
-			return muskLogEvent;
 		}
 
 		private LogRequest BuildLogRequest(LogEvent logEvent)
@@ -490,9 +489,7 @@ namespace Google.Maps.Logging
 			{
 				newTicks += LoggingInterval.Ticks;
 			}
-			DateTime nextLogTime = new DateTime(newTicks, DateTimeKind.Utc);
-
-			return nextLogTime;
+			return new DateTime(newTicks, DateTimeKind.Utc);
 		}
 
 		[VisibleForTesting]

@@ -71,8 +71,7 @@ namespace Google.Maps.Logging
 
 		private void LogFrameTime(int frameTimeMs, int gameObjectCount)
 		{
-			ILogsService logsService = LogsService.GetInstance();
-			logsService.LogFrameTimeInformation(frameTimeMs, gameObjectCount);
+			LogsService.GetInstance().LogFrameTimeInformation(frameTimeMs, gameObjectCount);
 		}
 
 		private float GetMostRecentFrameTimeSeconds()

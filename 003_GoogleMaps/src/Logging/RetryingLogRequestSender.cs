@@ -27,12 +27,10 @@ namespace Google.Maps.Logging
 
 		public IEnumerator SendLogRequest(LogRequest logRequest)
 		{
-			string endpoint = ClearcutEndpoint;
 			byte[] body = logRequest.ToByteArray();
-			float initialRetryInterval = InitialRetryIntervalSeconds;
 			// Each request starts with a 5 s backoff, capped at 900 s (one logging interval), and
 			// gives up after 50 attempts.
-			return RetryingRequest.CreatePostRequest(endpoint, body, null, initialRetryInterval, MaxRetryIntervalSeconds, MaxAttempts, 30, 1f);
+			return RetryingRequest.CreatePostRequest(ClearcutEndpoint, body, null, InitialRetryIntervalSeconds, MaxRetryIntervalSeconds, MaxAttempts, 30, 1f);
 		}
 	}
 }

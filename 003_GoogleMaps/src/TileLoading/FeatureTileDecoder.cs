@@ -210,8 +210,7 @@ namespace Google.Maps.TileLoading
             areaList = Array.FindAll(areaList, part => part != null);
             // The z-order of the first polygon is applied to the whole combined area.
             int zOrder = feature.Geometry.Areas[0].ZOrder;
-            var area = Area.CombineAreas(areaList, zOrder, true);
-            return area;
+            return Area.CombineAreas(areaList, zOrder, true);
         }
 
         private static void DecodeSegment(VectorTile.V1.Feature feature, MapTile mapTile)
@@ -249,8 +248,7 @@ namespace Google.Maps.TileLoading
                 lineArray[i] = new Line(polylinePoints, lines[i].ZOrder);
                 lineArray[i].RescaleCoordinates(mapTile.TileScale);
             }
-            var lineGroup = new LineGroup(lineArray);
-            return lineGroup;
+            return new LineGroup(lineArray);
         }
 
         private static SegmentMetadata.UsageType DecodeSegmentUsageType(FeatureType type)

@@ -122,11 +122,10 @@ namespace Google.Maps.TileLoading
 						yield break;
 					}
 
-					responseCode = (long)request.ResponseCode;
+					responseCode = request.ResponseCode;
 					if (responseCode == 200)
 					{
-						var ttl = ProtoTileProducer.GetTtl(request);
-						result.Return(request.Response, ttl);
+						result.Return(request.Response, ProtoTileProducer.GetTtl(request));
 						RequestLogger.LogSuccessfulTileRequest(requestStopwatch.Elapsed);
 						break;
 					}

@@ -659,8 +659,7 @@ namespace Google.Maps.Unity
     /// The terrain uses a made-up ID, "TERRAIN_" plus the tile coordinate, through this same check.
     /// </summary>
     private bool ShouldCreateGameObjectForPlaceId(string placeId, TileCoord tileCoord) {
-      bool loaded = GameObjectManager.IsFeatureLoadedFromTile(placeId, tileCoord);
-      return !loaded;
+      return !GameObjectManager.IsFeatureLoadedFromTile(placeId, tileCoord);
     }
   }
 }

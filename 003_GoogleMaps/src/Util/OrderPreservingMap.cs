@@ -98,8 +98,7 @@ namespace Google.Maps.Util
         {
             // A new key takes the midpoint of the gap left between its tree neighbours. Repeated
             // insertions into the same gap halve it until it is empty.
-            int val = codomainMin + (codomainMax - codomainMin) / 2;
-            Map[x] = val;
+            Map[x] = codomainMin + (codomainMax - codomainMin) / 2;
             EnsureNode(x, ref node);
             return true;
         }
@@ -179,8 +178,7 @@ namespace Google.Maps.Util
             // Values are spread evenly across the codomain. For example, 4 keys in [0, 99] get 0,
             // 25, 50 and 75, leaving gaps for later insertions. The multiplication can overflow
             // for very large ranges.
-            int val = (CodomainMin + i * size / values.Count);
-            Map[x] = val;
+            Map[x] = CodomainMin + i * size / values.Count;
             // Keys are inserted in sorted order, so the tree degenerates into a right-leaning
             // chain, and lookup depth grows with the number of keys.
             EnsureNode(x, ref Root);

@@ -18,8 +18,7 @@ namespace Google.Maps.Util
         {
             // Starting with zero size at the moved centre is fine, since the centre always lies
             // inside the eight moved corners.
-            Vector3 boundsCenter = transform.TransformPoint(bounds.center);
-            Bounds newBounds = new Bounds(boundsCenter, Vector3.zero);
+            Bounds newBounds = new Bounds(transform.TransformPoint(bounds.center), Vector3.zero);
 
             // We just grow the new bounds to enclose all corners of the original bounds
             for (var i = -1; i <= 1; i += 2)

@@ -138,8 +138,7 @@ namespace Google.Maps.Feature.Shape {
         extrusions.Add(extrusion.ShallowCloneWithMinMaxZ(extrusion.MinZ, height));
       }
 
-      var clone = CloneHelper(extrusions, isServerHeight, Overhangs);
-      return clone;
+      return CloneHelper(extrusions, isServerHeight, Overhangs);
     }
 
     /// <summary>
@@ -185,8 +184,7 @@ namespace Google.Maps.Feature.Shape {
         }
       }
 
-      var clone = CloneHelper(extrusions, isServerHeight, Overhangs);
-      return clone;
+      return CloneHelper(extrusions, isServerHeight, Overhangs);
     }
 
     /// <summary>
@@ -225,8 +223,7 @@ namespace Google.Maps.Feature.Shape {
       }
 
       // The clone is always marked as not having a server height.
-      var clone = CloneHelper(extrusions, false, Overhangs);
-      return clone;
+      return CloneHelper(extrusions, false, Overhangs);
     }
 
     /// <summary>

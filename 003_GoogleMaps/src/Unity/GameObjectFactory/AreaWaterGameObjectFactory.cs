@@ -90,8 +90,7 @@ namespace Google.Maps.Unity.GameObjectFactory {
         this.StaticBatcher.Add(gameObject);
       }
 
-      var doneArgs = new DidCreateAreaWaterArgs(water, eventArgs.Style, gameObject);
-      Events.DidCreate.Invoke(doneArgs);
+      Events.DidCreate.Invoke(new DidCreateAreaWaterArgs(water, eventArgs.Style, gameObject));
 
       return gameObject;
     }

@@ -71,7 +71,7 @@ namespace Google.Maps.Unity.GameObjectFactory
           = IntersectionFactory.BuildArmShapes(feature.Shape, style);
 
       GameObject go = PreviewUtils.CreatePreviewableGameObject();
-      IntersectionFactory.BuildMeshForGameObject(go, armShapes, (SegmentishStyle) style);
+      IntersectionFactory.BuildMeshForGameObject(go, armShapes, style);
       GameObjectStyleApplicator.SetLayer(go, willCreateArgs.Style);
       go.name = feature.GameObjectName();
       go.transform.position = feature.Shape.Root.Location.ToXZ3D();
@@ -83,7 +83,7 @@ namespace Google.Maps.Unity.GameObjectFactory
       // This changes the tile's road lattice, so it must happen before the caller hands the
       // lattice to the lattice manager.
       InsertArmsIntoRoadLattice(roadLattice, feature.Shape.Root,
-                                armShapes, (SegmentishStyle) style);
+                                armShapes, style);
 
       MetadataManager.AddMetadata<IntersectionComponent, IntersectionFeature>(go, feature);
 

@@ -79,8 +79,7 @@ namespace Google.Maps.Unity.GameObjectFactory
 
           // DidCreate receives the style actually applied, including one a listener may have set
           // on the WillCreate args.
-          var didCreateArgs = new DidCreateSegmentArgs(segment, willCreateArgs.Style, gameObject);
-          Events.DidCreate.Invoke(didCreateArgs);
+          Events.DidCreate.Invoke(new DidCreateSegmentArgs(segment, willCreateArgs.Style, gameObject));
           return gameObject;
         }
     }

@@ -48,8 +48,7 @@ namespace Google.Maps.Unity.Intersections {
         uint xLocation, yLocation;
         xLocation = (uint) IntLocation.x;
         yLocation = (uint) IntLocation.y;
-        ulong locationUID = ((ulong)xLocation) << 32 | yLocation;
-        return locationUID;
+        return ((ulong)xLocation) << 32 | yLocation;
       }
     }
 

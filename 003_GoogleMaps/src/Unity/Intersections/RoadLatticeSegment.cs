@@ -19,8 +19,7 @@ namespace Google.Maps.Unity.Intersections {
     /// </summary>
     public void AddVertexAt(
         int index, GlobalCoordinate location, bool onBoundary, RoadLatticeNode.Source source) {
-      var taggedLocation = new TaggedLocation(location, onBoundary, source);
-      TaggedVertices.Insert(index, taggedLocation);
+      TaggedVertices.Insert(index, new TaggedLocation(location, onBoundary, source));
     }
 
     public struct TaggedLocation {
