@@ -49,7 +49,7 @@ namespace Google.Maps.Tests {
       var projection = new Projection(17);
       projection.InitFloatingOrigin(new LatLng(51.5, -0.12));
       Bounds bounds = CoordsUtil.FromTileCoordToBounds(
-          Coord, 17, projection.MercatorScale, projection.FloatingOrigin);
+          Coord, Coord.Zoom, projection.MercatorScale, projection.FloatingOrigin);
       Centre = projection.FromVector3ToLatLng(bounds.center);
     }
 
@@ -332,7 +332,7 @@ namespace Google.Maps.Tests {
         TerrainData data = go.GetComponent<UnityEngine.Terrain>().terrainData;
         return go.transform.position.y + (data.GetHeights(column, 16, 1, 1)[0, 0] * data.size.y);
       };
-      Assert.Equal(height(Coord, 32), height(new TileCoord(Coord.X + 1, Coord.Y, 17), 0), 2);
+      Assert.Equal(height(Coord, 32), height(new TileCoord(Coord.X + 1, Coord.Y, Coord.Zoom), 0), 2);
     }
 
     [Fact]
@@ -441,7 +441,7 @@ namespace Google.Maps.Tests {
         // unloaded, Coord still names it.
         service.MakeMapLoadRegion().AddCircle(Vector3.zero, 10).ActivateTileCovering(new MixedZoomOptions(17, 10, 10));
         service.UnloadUnused(TimeSpan.Zero);
-        var east = new TileCoord(Coord.X + 1, Coord.Y, 17);
+        var east = new TileCoord(Coord.X + 1, Coord.Y, Coord.Zoom);
         Assert.True(StandInHost.RunUntil(() => service.GameObjectManager.GameObjectsForTile(east) == null, 100));
         Assert.False(StandInHost.RunUntil(() => Attributions.All.Text != expected, 10));
         service.enabled = false;

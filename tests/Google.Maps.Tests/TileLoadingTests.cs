@@ -59,7 +59,7 @@ namespace Google.Maps.Tests
             // The grid starts at the south-west corner, like the tile's features.
             TerrainTile terrain = transaction.Content;
             Assert.Equal(new float[,] { { 11, 15 }, { 10, 12 } }, terrain.ElevationGrid);
-            Bounds bounds = CoordsUtil.FromTileCoordToBounds(Tile, 17, projection.MercatorScale, projection.FloatingOrigin);
+            Bounds bounds = CoordsUtil.FromTileCoordToBounds(Tile, Tile.Zoom, projection.MercatorScale, projection.FloatingOrigin);
             Assert.Equal(bounds.size.x, terrain.TerrainTileSize, 3);
             Assert.Equal(bounds.min.x, terrain.GlobalLocation.x, 2);
             Assert.Equal(bounds.min.z, terrain.GlobalLocation.y, 2);
