@@ -10,7 +10,7 @@ namespace Google.Maps.Coord
     internal static class EarthMercator
     {
         // The full east-west extent of the projection, equal to the circumference of the WGS 84 equator.
-        public const double Extent = 40075016.68557849;
+        public const double Extent = Earth.Circumference;
 
         // The extent of the EarthMercator map, not to be confused with the related constants for longitude and latitude found below.
         public const double MinX = -20037508.342789244;
@@ -32,7 +32,7 @@ namespace Google.Maps.Coord
         public static Vector2D FromLatLng(LatLng latLng)
         {
             // Scaled by the WGS 84 semi-major axis in meters.
-            return Mercator.FromLatLng(latLng) * 6378137.0;
+            return Mercator.FromLatLng(latLng) * Earth.Radius;
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Google.Maps.Coord
         {
             // Undoes the scaling in FromLatLng. For example, x = 20037508.342789244 divides back
             // to π, which is longitude 180.
-            return Mercator.FromVector2D(vector2D / 6378137.0);
+            return Mercator.FromVector2D(vector2D / Earth.Radius);
         }
     }
 }

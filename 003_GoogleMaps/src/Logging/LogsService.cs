@@ -444,7 +444,7 @@ namespace Google.Maps.Logging
 				EventFlowId = eventFlowId,
 				IsUserInitiated = isUserInitiated,
 				SourceExtension = loggedMetrics.ToByteString(),
-				TimezoneOffsetSecondsVal = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks / 10000000,
+				TimezoneOffsetSecondsVal = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks / TimeSpan.TicksPerSecond,
 				InternalEvent = LogEvent.Types.InternalEvent.None // For clarity, explicitly specify field conventionally defined as enum default.
 			};
 		}
@@ -462,10 +462,9 @@ namespace Google.Maps.Logging
 		[VisibleForTesting]
 		internal static long GetUnixEpochTimeMs(DateTime time)
 		{
-			// Ticks / 10000 gives milliseconds. The time's Kind is not checked, so local times are
-			// measured as if they were UTC.
+			// The time's Kind is not checked, so local times are measured as if they were UTC.
 			DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-			long milliseconds = (time - epoch).Ticks / 10000;
+			long milliseconds = (time - epoch).Ticks / TimeSpan.TicksPerMillisecond;
 			return milliseconds;
 		}
 
@@ -482,7 +481,7 @@ namespace Google.Maps.Logging
 			// (9,000,000,000 ticks), so each install gets a fixed offset within the interval.
 			// Example: seed 60000 gives 600,000,000 ticks, which is 1 minute past each quarter
 			// hour.
-			newTicks += (offsetSeed * 10000L) % LoggingInterval.Ticks;
+			newTicks += (offsetSeed * TimeSpan.TicksPerMillisecond) % LoggingInterval.Ticks;
 			// A result earlier than now moves ahead one interval, so the returned time is never in
 			// the past.
 			while (newTicks < utcNow.Ticks)

@@ -418,7 +418,7 @@ namespace Google.Maps.Unity
       // Each cap adds exactly three vertices (NumEndcapVertices) at the end of the buffer.
       // Everything before them is road vertices, alternating between the two sides. A chopped
       // joint's three vertices break this pairing.
-      var numRoad = vertices.Length - 3 * numCaps;
+      var numRoad = vertices.Length - NumEndcapVertices * numCaps;
       for (var i = 0; i < vertices.Length; ++i)
       {
         if (i >= numRoad)

@@ -133,7 +133,7 @@ namespace Google.Maps.Unity.Intersections {
     private static void CalculateRoadLatticeSegmentIntersections(
         List<RoadLatticeSegment> segments, MapTile tile) {
       // The bounds are projected to zoom 18, the same space as MercatorCoordinates.
-      SegmentQuadTree.Reset(GetProjectedTileBounds(tile, 18));
+      SegmentQuadTree.Reset(GetProjectedTileBounds(tile, GlobalCoordinate.MaxMercatorZoom));
 
       for (int i = 0; i < segments.Count; i++) {
         var segment = segments[i];
@@ -206,7 +206,7 @@ namespace Google.Maps.Unity.Intersections {
     /// Merges client-made crossing points that lie within 24 units of each other into one node.
     /// </summary>
     private static void ClusterNearbyClientNodes(RoadLattice lattice, MapTile tile) {
-      PointQuadTree.Reset(GetProjectedTileBounds(tile, 18));
+      PointQuadTree.Reset(GetProjectedTileBounds(tile, GlobalCoordinate.MaxMercatorZoom));
       foreach (var node in lattice.Nodes) {
         PointQuadTree.Add(GeometryUtils.RectFromPoint(node.IntLocation), node);
       }
@@ -274,12 +274,13 @@ namespace Google.Maps.Unity.Intersections {
 
     private static RectInt GetProjectedTileBounds(MapTile tile, int toZoom = -1) {
       // translate tile coordinates from Mercator tile coordinates into MxN world grid
-      int minX = tile.TileCoord.X * 4096;
+      int minX = tile.TileCoord.X * GlobalCoordinate.PointInTileCoordinateRange;
       // Tile Y is flipped so that y increases northward. Each tile covers 4096 units at its own
       // zoom, scaled by 2 to the power of the zoom difference.
-      int minY = (Coord.TileCoord.MaxValue(tile.TileCoord.Zoom) - tile.TileCoord.Y) * 4096;
-      int maxX = minX + 4096;
-      int maxY = minY + 4096;
+      int minY = (Coord.TileCoord.MaxValue(tile.TileCoord.Zoom) - tile.TileCoord.Y)
+          * GlobalCoordinate.PointInTileCoordinateRange;
+      int maxX = minX + GlobalCoordinate.PointInTileCoordinateRange;
+      int maxY = minY + GlobalCoordinate.PointInTileCoordinateRange;
 
       int zoomDifference = Mathf.Max(0, toZoom - tile.TileCoord.Zoom);
       return GeometryUtils.MinMaxRect(minX << zoomDifference, minY << zoomDifference,
