@@ -29,7 +29,7 @@ using Vt = Google.Maps.VectorTile.V1;
 
 namespace Google.Maps.Tests {
   /// <summary>
-  /// The jobs of JOBS.md as they run from MapsService: its components started by the stand-in's
+  /// The SDK's jobs as they run from MapsService: its components started by the stand-in's
   /// frame loop, with the tile service answered from memory.
   /// </summary>
   [Collection("StandInHost")]
