@@ -4,9 +4,9 @@ set -e
 W=/tmp/protogen; rm -rf $W; mkdir -p $W/out
 T=~/.nuget/packages/google.protobuf.tools/3.36.2/tools   # after restoring Google.Protobuf.Tools 3.36.2
 PROTOC=$T/linux_$( [ "$(uname -m)" = aarch64 ] && echo aarch64 || echo x64 )/protoc
-S=002_GoogleMaps/src
+S=Google.Maps.Proto/src
 # 1. the .proto inputs of the repo (+ the well-known types they and the descriptors import) as a descriptor set
-$PROTOC -I002_GoogleMaps/proto -I$T --include_imports --descriptor_set_out=$W/deps.pb \
+$PROTOC -IGoogle.Maps.Proto/proto -I$T --include_imports --descriptor_set_out=$W/deps.pb \
   google/api/annotations.proto google/api/client.proto google/api/field_behavior.proto google/type/latlng.proto \
   google/maps/unity/clientinfo.proto google/rpc/status.proto musk_clearcut.proto \
   google/protobuf/duration.proto google/protobuf/field_mask.proto
@@ -58,4 +58,4 @@ for src, dst, keep in jobs:
     open(s + '/' + dst, 'w').write('\n'.join(out + ['}', '', '#endregion Designer generated code', '']))
 PY
 # 5. the saved impressions state (no descriptor of it in the repo; written from PresentedImpressions' calls)
-$PROTOC -I002_GoogleMaps/proto --csharp_out=$S/PlayableLocations impressions_state.proto
+$PROTOC -IGoogle.Maps.Proto/proto --csharp_out=$S/PlayableLocations impressions_state.proto
