@@ -148,12 +148,6 @@ namespace Google.Maps.Unity.Intersections
                     masterParent.AddEdgeIfNewNeighbor(parentEdge);
                     lastParent.AddEdgeUnconditional(nodeEdge);
                 }
-                // If AddOrMergeNode already indexed this new node, it is added to the quad tree a
-                // second time here.
-                if (BorderQuadTree != null && node.Type == RoadLatticeNode.RoadLatticeNodeType.Boundary)
-                {
-                    BorderQuadTree.Add(node.IntLocation.RectFromPoint(), node);
-                }
                 masterParent = lastParent;
             }
         }
